@@ -1,0 +1,1 @@
+namespace KDHost { static class Program { static void Main(string[] args) { } } }

@@ -2,6 +2,8 @@ using System;
 using System.Linq;
 
 using KD.SDK;
+using SceneEnum = KD.SDK.SceneEnum;
+using AppliEnum = KD.SDK.AppliEnum;
 using System.IO;
 using AsistCeramica.Forms;
 using AsistCeramica.Classes;

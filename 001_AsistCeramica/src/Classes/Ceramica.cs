@@ -4,6 +4,7 @@ using System.Linq;
 using AsistCeramica.Classes;
 using AsistCeramica.Utils;
 using KD.SDK;
+using SceneEnum = KD.SDK.SceneEnum;
 using System.Drawing;
 using System.Data;
 

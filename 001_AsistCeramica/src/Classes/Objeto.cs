@@ -1,6 +1,7 @@
 using System;
 using AsistCeramica.Forms;
 using KD.SDK;
+using SceneEnum = KD.SDK.SceneEnum;
 namespace AsistCeramica.Classes
 {
     /// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using KD.SDK;
+using AppliEnum = KD.SDK.AppliEnum;
 
 namespace AsistCeramica.Classes
 {

@@ -1,4 +1,5 @@
 using KD.SDK;
+using AppliEnum = KD.SDK.AppliEnum;
 
 namespace AsistCeramica.Classes
 {

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
 using KD.SDK;
+using SceneEnum = KD.SDK.SceneEnum;
 using CrystalDecisions.Shared;
 using AsistCeramica.Classes;
 using System.IO;

@@ -18,6 +18,7 @@ using Winform = System.Windows.Forms;
 using KD.SDK;
 using MessageBox = System.Windows.Forms.MessageBox;
 using CameraMode = KD.SDK.CameraEnum.CameraMode;
+using SceneEnum = KD.SDK.SceneEnum;
 
 #endregion
 

@@ -85,7 +85,10 @@ namespace KDHost
             return info.Invoke(instancia, new object[] { 0 });
         }
 
-        /// <summary>Message loop that ends once the plug-in has no window open.</summary>
+        /// <summary>
+        /// Message loop that ends once the plug-in has no window open. Forms the plug-in only hides
+        /// (its wait window) stay in Application.OpenForms, so only visible ones count.
+        /// </summary>
         private sealed class ContextoVentanasPlugin : ApplicationContext
         {
             private readonly Timer _Temporizador = new Timer { Interval = 250 };
@@ -94,7 +97,7 @@ namespace KDHost
             {
                 _Temporizador.Tick += (s, e) =>
                 {
-                    if (Application.OpenForms.Count == 0)
+                    if (!Application.OpenForms.Cast<Form>().Any(f => f.Visible))
                     {
                         _Temporizador.Stop();
                         ExitThread();

@@ -197,7 +197,7 @@ namespace AsistCeramica.Classes
 
 			// A piece is ignored if its reference or its finish code is in the configured ignore
 			// lists; ignored pieces count 0 m2.
-			_IgnorarCeramica = Configuracion.ReferenciasIgnoradas.Contains ( referencia );
+			_IgnorarCeramica = Configuracion.ReferenciasIgnoradas.Contains ( CatalogoReferencia );
 
 			// Se obtiene una sola vez en el constructor,
 			// no tiene sentido hacerlo cada vez que se calcula el mcuad

@@ -628,6 +628,11 @@ namespace AsistCeramica.Forms
 
         private void CargaValoresJunta()
         {
+            // Las juntas que GuardaVariablesFormulario dejó en la escena al cerrar
+            if(JuntaPared == 0)
+                JuntaPared = PluginUtils.GetCustomInfoEscenaInt(Constantes.JUNTA_PARED);
+            if(JuntaSuelo == 0)
+                JuntaSuelo = PluginUtils.GetCustomInfoEscenaInt(Constantes.JUNTA_SUELO);
             // A joint value of 0 means none was typed, so it is taken from the first tile of the
             // last wall that has tiles.
             if(JuntaPared == 0)
@@ -1149,7 +1154,7 @@ namespace AsistCeramica.Forms
                 var cMeta = new CeramicaPrecio
                 {
                     Referencia = c.Referencia,
-                    Nombre = showDescription ? c.Descripcion : c.Nombre,
+                    Descripcion = showDescription ? c.Descripcion : c.Nombre,
                     TipoCeramica = c.TipoCeramica,
                     TipoCeramicaStr = c.TipoCeramica == 0 ? "CERAMICA DE PARED" : "CERAMICA DE SUELO"
                 };
@@ -1343,7 +1348,6 @@ namespace AsistCeramica.Forms
                     MenuItem menuItem = context.MenuItems.Add("Ignorar cerámica");
                     MenuItem menuItemRef = menuItem.MenuItems.Add("Por referencia");
                     MenuItem menuItemFinish = menuItem.MenuItems.Add("Por acabado");
-                    context.Show(dgvDataGridView, new Point(e.X, e.Y));
 
                     List<Ceramica> ceramicas = (List<Ceramica>)dgvDataGridView.DataSource;
                     DataGridViewRow dgvr = dgvDataGridView.Rows[rowIndex];
@@ -1357,7 +1361,7 @@ namespace AsistCeramica.Forms
                     // reference and height.
                     foreach(Ceramica c in _Muros[cbMuro.SelectedIndex].ListaCeramica)
                     {
-                        if(c.Referencia == _SelectedRef && c.PosZ0 == posZ)
+                        if(c.CatalogoReferencia == _SelectedRef && c.PosZ0 == posZ)
                         {
                             ceramicaSeleccionada = c;
                         }
@@ -1373,6 +1377,7 @@ namespace AsistCeramica.Forms
                     menuItemFinish.Click += new EventHandler(ignorarCeramicaPorReferenciaToolStripMenuItem_Click);
                     menuItemRef.Click -= new EventHandler(ignorarCeramicaPorReferenciaToolStripMenuItem_Click);
                     menuItemRef.Click += new EventHandler(ignorarCeramicaPorReferenciaToolStripMenuItem_Click);
+                    context.Show(dgvDataGridView, new Point(e.X, e.Y));
                 }
                 else
                 {
@@ -1487,6 +1492,12 @@ namespace AsistCeramica.Forms
                 }
                 Carga();
             }
+
+            // Muros y suelo se vuelven a leer para que las cerámicas ignoradas dejen de contar
+            _Muros = new ListaMuros(CurrentAppli);
+            _Suelo = new Suelo(CurrentAppli);
+            Carga();
+            CargaSeccionPrecios();
 
             // The configuration is saved after every branch, including when nothing changed.
             Configuracion.GuardarConfig();

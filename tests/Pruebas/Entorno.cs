@@ -165,27 +165,52 @@ Id=202 | Plantilla=PAV | OI_REFERENCE=PAV_SD_3_5050_SD | OI_POSX=500 | OI_POSY=0
         }
 
         /// <summary>
-        /// Ejecuta la acción contestando cada diálogo modal que abra con la respuesta dada; el
-        /// preparador puede rellenarlo antes (p. ej. el nombre de fichero). Devuelve el título y los
-        /// textos de cada diálogo contestado.
+        /// Ejecuta la acción contestando cada diálogo modal que abra: el preparador puede rellenarlo
+        /// antes (el color, la opción, el fichero); si sigue abierto se cierra con la respuesta dada,
+        /// salvo el de ficheros, que cierra su botón. Se hace fuera del Tick, para que un diálogo
+        /// abierto desde otro también se conteste, y se repite mientras siga abierto.
+        /// Devuelve el título y los textos de cada diálogo contestado.
         /// </summary>
         public static List<string> ContestandoDialogos(DialogResult respuesta, Action accion, Action<Form> preparador = null)
         {
             var vistos = new List<string>();
-            var temporizador = new System.Windows.Forms.Timer { Interval = 100 };
+            var contestados = new HashSet<Form>();
+            var temporizador = new System.Windows.Forms.Timer { Interval = 200 };
             temporizador.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().Where(x => x.Modal && x.Visible).ToList())
                 {
-                    vistos.Add(f.Text + ": " + string.Join(" | ", Controles(f).Select(c => c.Text).Where(t => !string.IsNullOrEmpty(t))));
-                    if (preparador != null) preparador(f);
-                    f.DialogResult = respuesta;
+                    if (contestados.Add(f))
+                    {
+                        // El MessageBox de Mono dibuja su mensaje, que no está en ningún control
+                        FieldInfo mensaje = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                        vistos.Add(f.Text + ": " + (mensaje != null ? mensaje.GetValue(f) + " | " : "") + string.Join(" | ", Controles(f).Select(c => c.Text).Where(t => !string.IsNullOrEmpty(t))));
+                    }
+                    f.BeginInvoke((Action)(() =>
+                    {
+                        if (preparador != null) preparador(f);
+                        if (!f.IsDisposed && f.Visible && !EsDialogoDeFicheros(f)) f.DialogResult = respuesta;
+                    }));
                 }
             };
             temporizador.Start();
             try { accion(); }
             finally { temporizador.Stop(); temporizador.Dispose(); }
             return vistos;
+        }
+
+        static bool EsDialogoDeFicheros(Form dialogo)
+        {
+            return Controles(dialogo).OfType<Button>().Any(b => b.Text == "Open" || b.Text == "Save");
+        }
+
+        /// <summary>En el diálogo de ficheros de Mono: escribe la ruta en lugar del nombre propuesto y pulsa Abrir o Guardar.</summary>
+        public static void ElegirFichero(Form dialogo, string nombrePropuesto, string ruta)
+        {
+            ComboBox nombre = Controles(dialogo).OfType<ComboBox>().FirstOrDefault(c => c.Text == nombrePropuesto || c.Text == ruta);
+            if (nombre == null) return;
+            nombre.Text = ruta;
+            Controles(dialogo).OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
         }
 
         public static IEnumerable<Control> Controles(Control padre)

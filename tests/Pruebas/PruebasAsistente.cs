@@ -429,23 +429,37 @@ namespace Pruebas
         }
 
         [Fact]
-        public void IgnorarCeramica_PorReferenciaYDejarDeIgnorar()
+        public void IgnorarCeramica_PorReferenciaOPorAcabadoYDejarDeIgnorar()
         {
             Entorno.AbrirEscena();
             Entorno.EnHiloVentanas(() =>
             {
                 var frm = AbrirAsistente();
-                // Lo que deja el menú del botón derecho sobre la fila de totales
-                typeof(frmPrincipal).GetField("_SelectedRef", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(frm, "REV-BLB");
-                Entorno.Llamar(frm, "ignorarCeramicaPorReferenciaToolStripMenuItem_Click", new MenuItem("Por referencia"), EventArgs.Empty);
+                // Lo que deja el menú del botón derecho sobre una fila de totales (o fuera de ellas) y la opción elegida
+                Action<string, string, string> menu = (referencia, acabado, opcion) =>
+                {
+                    typeof(frmPrincipal).GetField("_SelectedRef", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(frm, referencia);
+                    typeof(frmPrincipal).GetField("_SelectedFinish", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(frm, acabado);
+                    Entorno.Llamar(frm, "ignorarCeramicaPorReferenciaToolStripMenuItem_Click", new MenuItem(opcion), EventArgs.Empty);
+                };
+
+                menu("REV-BLB", "", "Por referencia");
                 Assert.Contains("ReferenciasIgnoradas=REV-BLB", File.ReadAllLines(_Config));
                 Assert.Empty(Filas(frm, "dgvTotales"));
                 Assert.Equal("0", Texto(frm, "tbParedesPrecio"));
 
-                typeof(frmPrincipal).GetField("_SelectedRef", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(frm, "");
-                Entorno.Llamar(frm, "ignorarCeramicaPorReferenciaToolStripMenuItem_Click", new MenuItem("REV-BLB"), EventArgs.Empty);
+                menu("", "", "REV-BLB");
                 Assert.Contains("ReferenciasIgnoradas=", File.ReadAllLines(_Config));
                 Assert.Equal(new[] { "REV-BLB | Blanco brillo | 0.58 | 0.64" }, Filas(frm, "dgvTotales"));
+
+                // Las baldosas del suelo tienen el acabado PAV-T1 (el valor 0 de su acabado)
+                menu("", "PAV-T1", "Por acabado");
+                Assert.Contains("AcabadosIgnorados=PAV-T1", File.ReadAllLines(_Config));
+                Assert.Empty(Filas(frm, "dgvSuelo"));
+
+                menu("", "", "Todas");
+                Assert.Contains("AcabadosIgnorados=", File.ReadAllLines(_Config));
+                Assert.Single(Filas(frm, "dgvSuelo"));
             });
         }
 

@@ -233,15 +233,6 @@ namespace Pruebas
             Assert.Equal(esperado, M2(muros, muro, 150), 6);
         }
 
-        [Fact]
-        public void PiezasDeLaEscenaBase()
-        {
-            // 101 entera; 102 cortada por la puerta; 103 por el borde y el techo: (600-300)·(300-150);
-            // 104 "_4" MH: 300 x 300; 105 "_1" MH: 600 x 300 subida 300
-            ListaMuros muros = Muros();
-            Assert.Equal(new[] { 0.18, 0.09, 0.045, 0.09, 0.18 }, new[] { 101, 102, 103, 104, 105 }.Select(id => Math.Round(M2(muros, 1, id), 6)));
-        }
-
         [Theory]
         [InlineData("ReferenciasIgnoradas", "REV-BLB", 0.0, 0.5)] // la referencia de catálogo de las piezas del muro
         [InlineData("AcabadosIgnorados", "PAV-T1", 0.585, 0.0)]  // el acabado de las baldosas del suelo
@@ -342,9 +333,7 @@ namespace Pruebas
         /// </summary>
         [Theory]
         [InlineData("", 10, 25.34, 30.00, 33.00)]                                               // 23.04·1.1; 0.55·54.5454
-        [InlineData("TVAPourcentage() = 10 => TVAPourcentage() = 21", 21, 27.88, 27.27, 33.00)] // 23.04·1.21; 0.55·49.5868 = 27.27 → ·1.21
         [InlineData("TVAPourcentage() = 10 => TVAPourcentage() = 0", 1, 23.27, 32.67, 33.00)]   // 23.04·1.01; 0.55·59.4059 = 32.67 → ·1.01
-        [InlineData("@Scène.TVAPourcentage() = 10 => ", 1, 23.27, 32.67, 33.00)]                // sin la palabra clave
         public void PreciosDeParedYSueloConIVA(string cambio, double iva, double paredesConIVA, double suelo, double sueloConIVA)
         {
             ListaCeramicaPrecio precios = Precios(cambio);

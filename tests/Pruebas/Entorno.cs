@@ -235,9 +235,10 @@ Id=202 | Plantilla=PAV | OI_REFERENCE=PAV_SD_3_5050_SD | OI_POSX=500 | OI_POSY=0
             catch (TargetInvocationException ex) { throw ex.InnerException; }
         }
 
-        public static T Campo<T>(object objeto, string campo)
+        /// <summary>Da valor a un campo privado, como lo deja el evento que lo rellena.</summary>
+        public static void Asignar(object objeto, string campo, object valor)
         {
-            return (T)objeto.GetType().GetField(campo, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(objeto);
+            objeto.GetType().GetField(campo, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(objeto, valor);
         }
 
         #endregion

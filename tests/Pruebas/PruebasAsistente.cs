@@ -438,8 +438,8 @@ namespace Pruebas
                 // Lo que deja el menú del botón derecho sobre una fila de totales (o fuera de ellas) y la opción elegida
                 Action<string, string, string> menu = (referencia, acabado, opcion) =>
                 {
-                    typeof(frmPrincipal).GetField("_SelectedRef", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(frm, referencia);
-                    typeof(frmPrincipal).GetField("_SelectedFinish", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(frm, acabado);
+                    Entorno.Asignar(frm, "_SelectedRef", referencia);
+                    Entorno.Asignar(frm, "_SelectedFinish", acabado);
                     Entorno.Llamar(frm, "ignorarCeramicaPorReferenciaToolStripMenuItem_Click", new MenuItem(opcion), EventArgs.Empty);
                 };
 

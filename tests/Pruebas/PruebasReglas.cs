@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using AsistCeramica.Classes;
 using AsistCeramica.Classes.RandomCeramics;
@@ -96,26 +95,19 @@ namespace Pruebas
             Assert.Equal("otro.rpt", Configuracion.InformePedido);
         }
 
-        /// <summary>Texto de un diálogo: el MessageBox de Mono lo guarda en un campo, el de .NET en una etiqueta.</summary>
-        static string TextoDialogo(Form f)
-        {
-            FieldInfo campo = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-            return campo != null ? (string)campo.GetValue(f) : string.Join(" | ", Entorno.Controles(f).Select(c => c.Text));
-        }
-
         [Theory]
         [InlineData("12", true)]
         [InlineData("doce", false)]
         public void ConfigGuardaSoloNumerosValidos(string valor, bool aceptado)
         {
             string ruta = Configuracion.PathPlugin + "Config.cfg";
-            var vistos = new List<string>();
+            List<string> vistos = null;
             Entorno.EnHiloVentanas(() =>
             {
                 DataTable tabla = Configuracion.ConfigToDataTable();
                 Assert.Equal("10", tabla.Rows[0]["Valor"]);
                 tabla.Rows[0]["Valor"] = valor;
-                Entorno.ContestandoDialogos(DialogResult.OK, () => Configuracion.DataTableToConfig(tabla), f => vistos.Add(TextoDialogo(f)));
+                vistos = Entorno.ContestandoDialogos(DialogResult.OK, () => Configuracion.DataTableToConfig(tabla));
             });
 
             string[] esperado = ConfigPorDefecto.ToArray();

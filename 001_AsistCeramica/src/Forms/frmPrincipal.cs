@@ -1451,18 +1451,15 @@ namespace AsistCeramica.Forms
             if(!String.IsNullOrEmpty(_SelectedRef) && menuItem.Text == "Por referencia")
             {
                 Configuracion.ReferenciasIgnoradas.Add(_SelectedRef);
-                Carga();
             }
             else if(!string.IsNullOrEmpty(_SelectedFinish) && menuItem.Text == "Por acabado")
             {
                 Configuracion.AcabadosIgnorados.Add(_SelectedFinish);
-                Carga();
             }
             else if(menuItem.Text == "Todas")
             {
                 Configuracion.ReferenciasIgnoradas.Clear();
                 Configuracion.AcabadosIgnorados.Clear();
-                Carga();
             }
             else
             {
@@ -1490,7 +1487,6 @@ namespace AsistCeramica.Forms
                         Configuracion.AcabadosIgnorados.RemoveAt(index);
                     }
                 }
-                Carga();
             }
 
             // Muros y suelo se vuelven a leer para que las cerámicas ignoradas dejen de contar

@@ -179,25 +179,34 @@ namespace Pruebas
         #region 5-6. Juntas
 
         [Fact]
-        public void JuntaParedes_ConSeleccionPreguntaYRecuerdaAplicarSoloALaSeleccion()
+        public void JuntaParedes_ConSeleccionPreguntaYRecuerdaLaOpcionElegida()
         {
             Scene escena = Entorno.AbrirEscena();
             Entorno.EnHiloVentanas(() =>
             {
                 var frm = AbrirAsistente();
                 escena.SelectionSetList("101");
-                Entorno.Control<TextBox>(frm, "tbValorJuntaPared").Text = "5";
-                var mensajes = Entorno.ContestandoDialogos(DialogResult.OK,
-                    () => Entorno.Llamar(frm, "bModificarJuntas_Click", null, EventArgs.Empty),
-                    f => { if (f is frmConfirmaciones) Entorno.Control<RadioButton>(f, "rbOptionSelectedItems").Checked = true; });
+                Func<string, string, List<string>> cambiar = (junta, opcion) =>
+                {
+                    Entorno.Control<TextBox>(frm, "tbValorJuntaPared").Text = junta;
+                    return Entorno.ContestandoDialogos(DialogResult.OK,
+                        () => Entorno.Llamar(frm, "bModificarJuntas_Click", null, EventArgs.Empty),
+                        f => { if (f is frmConfirmaciones) Entorno.Control<RadioButton>(f, opcion).Checked = true; });
+                };
+
+                var mensajes = cambiar("5", "rbOptionSelectedItems");
                 Assert.Contains(mensajes, m => m.StartsWith("Se seleccionaron objetos"));
                 Assert.Contains(mensajes, m => m.Contains("Juntas de la escena modificadas correctamente"));
-            });
+                Assert.Equal("DM(-1);JUNTA(\"junta\"=5);", escena.ObjectGetScript(101));
+                Assert.Equal("DM(-1);JUNTA(\"junta\"=2);", escena.ObjectGetScript(102));
+                Assert.Equal("BLB_SD_3_3060_SD", escena.ObjectGetInfo(101, ObjectInfo.INFO_SPCA_REF_DB_2D));
+                Assert.Equal("1", escena.SceneGetCustomInfo("FRM_CONFIRMACIONES_OPCION_SELECCIONADA"));
 
-            Assert.Equal("DM(-1);JUNTA(\"junta\"=5);", escena.ObjectGetScript(101));
-            Assert.Equal("DM(-1);JUNTA(\"junta\"=2);", escena.ObjectGetScript(102));
-            Assert.Equal("BLB_SD_3_3060_SD", escena.ObjectGetInfo(101, ObjectInfo.INFO_SPCA_REF_DB_2D));
-            Assert.Equal("1", escena.SceneGetCustomInfo("FRM_CONFIRMACIONES_OPCION_SELECCIONADA"));
+                // La opción elegida en el diálogo manda sobre la guardada
+                cambiar("6", "rbAllItems");
+                Assert.All(new[] { 101, 102, 103 }, id => Assert.Equal("DM(-1);JUNTA(\"junta\"=6);", escena.ObjectGetScript(id)));
+                Assert.Equal("2", escena.SceneGetCustomInfo("FRM_CONFIRMACIONES_OPCION_SELECCIONADA"));
+            });
         }
 
         [Fact]
@@ -278,16 +287,16 @@ namespace Pruebas
                 Assert.Equal("IVA 10% ->", Texto(frm, "lIvaParedes"));
 
                 Entorno.Control<ComboBox>(frm, "cbTipoDescuento").SelectedItem = "Eur.";
-                Entorno.Control<TextBox>(frm, "tbDescuento").Text = "8";
+                Entorno.Control<TextBox>(frm, "tbDescuento").Text = "7.5";
                 Entorno.Llamar(frm, "tbDescuento_Leave", null, EventArgs.Empty);
-                Assert.Equal("50.34", Texto(frm, "tbTotalDescuento"));
+                Assert.Equal(new[] { "7.5", "50.84" }, new[] { "tbDescuento", "tbTotalDescuento" }.Select(n => Texto(frm, n)));
 
                 Entorno.Control<ComboBox>(frm, "cbTipoDescuento").SelectedItem = "%";
-                Assert.Equal(new[] { "23.3128", "30.36", "53.6728" }, new[] { "tbParedesPrecioDescuento", "tbSueloPrecioDescuento", "tbTotalDescuento" }.Select(n => Texto(frm, n)));
+                Assert.Equal(new[] { "23.4395", "30.525", "53.9645" }, new[] { "tbParedesPrecioDescuento", "tbSueloPrecioDescuento", "tbTotalDescuento" }.Select(n => Texto(frm, n)));
             });
 
             Assert.Equal("%", escena.SceneGetCustomInfo("FRM_TIPO_DESCUENTO"));
-            Assert.Equal("8", escena.SceneGetCustomInfo("FRM_VALOR_DESCUENTO"));
+            Assert.Equal("7.5", escena.SceneGetCustomInfo("FRM_VALOR_DESCUENTO"));
         }
 
         [Fact]
@@ -411,16 +420,21 @@ namespace Pruebas
             Entorno.EnHiloVentanas(() =>
             {
                 var frm = AbrirAsistente();
+                // En la ventana de configuración se escribe el valor y se pulsa guardar, una vez
                 Func<string, List<string>> guardar = valor =>
                 {
-                    Entorno.Llamar(frm, "opcionesToolStripMenuItem_Click", null, EventArgs.Empty);
-                    var configuracion = Application.OpenForms.OfType<frmConfiguracion>().Last();
-                    var tabla = (DataTable)Entorno.Control<DataGridView>(configuracion, "dgvConfiguracion").DataSource;
-                    tabla.Rows[0]["Valor"] = valor;
-                    return Entorno.ContestandoDialogos(DialogResult.OK, () => Entorno.Llamar(configuracion, "bGuardarCambios_Click", null, EventArgs.Empty));
+                    var guardadas = new HashSet<Form>();
+                    return Entorno.ContestandoDialogos(DialogResult.OK, () => Entorno.Llamar(frm, "opcionesToolStripMenuItem_Click", null, EventArgs.Empty), f =>
+                    {
+                        if (!(f is frmConfiguracion) || !guardadas.Add(f)) return;
+                        ((DataTable)Entorno.Control<DataGridView>(f, "dgvConfiguracion").DataSource).Rows[0]["Valor"] = valor;
+                        Entorno.Llamar(f, "bGuardarCambios_Click", null, EventArgs.Empty);
+                    });
                 };
 
-                Assert.Empty(guardar("15"));
+                Assert.Single(guardar("15"));
+                Assert.Equal("Inc.15%", Entorno.Control<DataGridView>(frm, "dgvTotales").Columns[5].HeaderText);
+                Assert.Equal(new[] { "REV-BLB | Blanco brillo | 0.58 | 0.67" }, Filas(frm, "dgvTotales"));
                 Assert.Contains(guardar("quince"), m => m.Contains("Configuración no válida para IncrementoPorcentaje"));
             });
 
@@ -452,14 +466,25 @@ namespace Pruebas
                 Assert.Contains("ReferenciasIgnoradas=", File.ReadAllLines(_Config));
                 Assert.Equal(new[] { "REV-BLB | Blanco brillo | 0.58 | 0.64" }, Filas(frm, "dgvTotales"));
 
-                // Las baldosas del suelo tienen el acabado PAV-T1 (el valor 0 de su acabado)
-                menu("", "PAV-T1", "Por acabado");
-                Assert.Contains("AcabadosIgnorados=PAV-T1", File.ReadAllLines(_Config));
-                Assert.Empty(Filas(frm, "dgvSuelo"));
+                // Botón derecho sobre la fila de la altura 600 de las piezas del muro (acabado BLB-T1, el valor 0): el menú
+                // que abre tiene su propio bucle de mensajes, que atiende lo pendiente: elegir "Por acabado" y cerrarlo
+                var muros = Entorno.Control<DataGridView>(frm, "dgvMuros");
+                Rectangle celda = muros.GetCellDisplayRectangle(0, 1, false);
+                frm.BeginInvoke((Action)(() =>
+                {
+                    object seguimiento = typeof(Control).GetProperty("ActiveTracker", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(frm);
+                    var contextual = (Menu)seguimiento.GetType().GetField("TopMenu").GetValue(seguimiento);
+                    Entorno.Llamar(seguimiento, "Deactivate");
+                    contextual.MenuItems[0].MenuItems.Cast<MenuItem>().Single(m => m.Text == "Por acabado").PerformClick();
+                }));
+                Entorno.Llamar(muros, "OnMouseClick", new MouseEventArgs(MouseButtons.Right, 1, celda.X + 5, celda.Y + 5, 0));
+                Assert.Contains("AcabadosIgnorados=BLB-T1", File.ReadAllLines(_Config));
+                Assert.Empty(Filas(frm, "dgvMuros"));
+                Assert.Empty(Filas(frm, "dgvTotales"));
 
                 menu("", "", "Todas");
                 Assert.Contains("AcabadosIgnorados=", File.ReadAllLines(_Config));
-                Assert.Single(Filas(frm, "dgvSuelo"));
+                Assert.Single(Filas(frm, "dgvTotales"));
             });
         }
 

@@ -823,6 +823,7 @@ namespace AsistCeramica.Forms
             this.dgvMuros.ReadOnly = true;
             this.dgvMuros.Size = new System.Drawing.Size(642, 249);
             this.dgvMuros.TabIndex = 1;
+            this.dgvMuros.MouseClick += new System.Windows.Forms.MouseEventHandler(this.dgvDataGridView_MouseClick);
             // 
             // pTotalesCeramicaPared
             // 

@@ -308,11 +308,7 @@ namespace AsistCeramica.Forms
         {
             frmConfiguracion frmConfiguracionN = new frmConfiguracion();
 
-            frmConfiguracionN.Show();
-            frmConfiguracionN.BringToFront();
-
-            // The configuration window is not modal, so these reloads run right away with the
-            // values from before it is edited.
+            frmConfiguracionN.ShowDialog();
             Carga();
             CargaSeccionPrecios();
         }
@@ -770,7 +766,7 @@ namespace AsistCeramica.Forms
                         var ceramicas = _Muros.ListaCeramicaTotal.ToList();
                         // Option 1 limits the change to the selected tiles; otherwise, or with no
                         // selection, every wall tile is changed.
-                        if((frmConfirmaciones != null && frmConfirmaciones.OpcionSeleccionada == 1) || opcSeleccionada == 1)
+                        if((frmConfirmaciones != null ? frmConfirmaciones.OpcionSeleccionada : opcSeleccionada) == 1)
                         {
                             if(ceramicasSeleccionada.Count > 0)
                             {
@@ -865,7 +861,7 @@ namespace AsistCeramica.Forms
                     // By default every floor tile is changed; option 1 with a selection narrows it
                     // to the selected tiles.
                     var ceramicas = _Suelo.ListaCeramica.ToList();
-                    if((frmConfirmaciones != null && frmConfirmaciones.OpcionSeleccionada == 1) || opcSeleccionada == 1)
+                    if((frmConfirmaciones != null ? frmConfirmaciones.OpcionSeleccionada : opcSeleccionada) == 1)
                     {
                         if(ceramicasSeleccionada.Count > 0)
                         {

@@ -76,7 +76,7 @@ namespace AsistCeramica.Utils
 
         public static double GetCustomInfoEscenaDouble(string key)
         {
-            return GetCustomInfoEscenaDoubleNull(key).HasValue ? (int)GetCustomInfoEscenaDoubleNull(key).Value : 0;
+            return GetCustomInfoEscenaDoubleNull(key).HasValue ? GetCustomInfoEscenaDoubleNull(key).Value : 0;
         }
 
         public static double? GetCustomInfoEscenaDoubleNull(string key)

@@ -1,9 +1,10 @@
 // Stand-in for the KD host program: it does the host's part for the AsistCeramica plug-in and no more.
 // It opens the scene file given on the command line in the KD.SDK stand-in, loads
-// Plugins\AsistCeramica\AsistCeramica.dll beside this program, creates its Plugin, calls
-// OnAppStartAfter(0), calls the method the plug-in registered with InsertMenuItem by its dll, class
-// and method names (as when the user picks the menu item), and runs the message loop until the
-// plug-in's windows are closed.
+// Plugins\AsistCeramica\AsistCeramica.dll beside this program, creates its Plugin and calls
+// OnAppStartAfter(0). It then shows a plain host window, titled with the scene file, whose menu holds
+// one item for each item registered with InsertMenuItem: picking one calls the registered method by its
+// dll, class and method names on the same Plugin. The last registered item is called once by itself
+// when the window opens; the program ends when the host window is closed.
 //
 //   MONO_IOMAP=all mono KDHost.exe <scene file>
 using System;
@@ -48,14 +49,30 @@ namespace KDHost
             }
             Console.WriteLine("Opción de menú: " + elemento);
 
-            // La opción nombra la dll (en la carpeta de plug-ins), la clase y el método que el host llama
+            var ventana = new Form { Text = "KD - " + Path.GetFileName(args[0]), Width = 800, Height = 600 };
+            var menu = new MenuStrip();
+            foreach (ElementoMenu registrado in Appli.ElementosMenu)
+            {
+                menu.Items.Add(registrado.Texto, null, (s, e) => LlamarElemento(carpetaPrograma, plugin, registrado));
+            }
+            ventana.MainMenuStrip = menu;
+            ventana.Controls.Add(menu);
+            ventana.Shown += (s, e) => ventana.BeginInvoke((Action)(() => LlamarElemento(carpetaPrograma, plugin, elemento)));
+
+            Application.Run(ventana);
+            return 0;
+        }
+
+        /// <summary>
+        /// What the host does when the user picks a menu item: the item names the dll (in the plug-ins
+        /// folder), the class and the method to call.
+        /// </summary>
+        private static void LlamarElemento(string carpetaPrograma, object plugin, ElementoMenu elemento)
+        {
             Assembly ensambladoMenu = Assembly.LoadFrom(Ruta(carpetaPrograma, CarpetaPlugin + elemento.Dll));
             Type claseMenu = BuscarClase(ensambladoMenu, elemento.Clase);
             object instancia = claseMenu == plugin.GetType() ? plugin : Activator.CreateInstance(claseMenu);
             Invocar(instancia, elemento.Metodo);
-
-            Application.Run(new ContextoVentanasPlugin());
-            return 0;
         }
 
         /// <summary>The host's paths use backslashes, as the plug-in's; they are mapped to the platform's.</summary>
@@ -83,28 +100,6 @@ namespace KDHost
                 throw new InvalidOperationException(string.Format("No hay método {0}(int) en {1}", metodo, instancia.GetType().FullName));
             }
             return info.Invoke(instancia, new object[] { 0 });
-        }
-
-        /// <summary>
-        /// Message loop that ends once the plug-in has no window open. Forms the plug-in only hides
-        /// (its wait window) stay in Application.OpenForms, so only visible ones count.
-        /// </summary>
-        private sealed class ContextoVentanasPlugin : ApplicationContext
-        {
-            private readonly Timer _Temporizador = new Timer { Interval = 250 };
-
-            public ContextoVentanasPlugin()
-            {
-                _Temporizador.Tick += (s, e) =>
-                {
-                    if (!Application.OpenForms.Cast<Form>().Any(f => f.Visible))
-                    {
-                        _Temporizador.Stop();
-                        ExitThread();
-                    }
-                };
-                _Temporizador.Start();
-            }
         }
     }
 }

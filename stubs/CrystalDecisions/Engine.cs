@@ -47,10 +47,7 @@ namespace CrystalDecisions.CrystalReports.Engine
             if (!File.Exists(path))
                 throw new FileNotFoundException("Report file not found: " + path, path);
 
-            ReportDefinition.ReportObjects.Lista.Clear();
-            Subreports.Lista.Clear();
-            DataSourceConnections.Clear();
-            _parametros.Clear();
+            Close();
 
             ReportDocument actual = this;
             string[] lineas = File.ReadAllLines(path, Encoding.UTF8);
@@ -70,6 +67,15 @@ namespace CrystalDecisions.CrystalReports.Engine
                     throw new FormatException(string.Format("{0}, line {1}: expected Name=Text or [Subreport Name].", path, i + 1));
                 actual.ReportDefinition.ReportObjects.Lista.Add(new TextObject(linea.Substring(0, igual).Trim(), linea.Substring(igual + 1).Trim()));
             }
+        }
+
+        /// <summary>Releases the loaded report: its objects, subreports, tables and parameter values.</summary>
+        public void Close()
+        {
+            ReportDefinition.ReportObjects.Lista.Clear();
+            Subreports.Lista.Clear();
+            DataSourceConnections.Clear();
+            _parametros.Clear();
         }
 
         public void SetDataSource(DataTable dataTable)

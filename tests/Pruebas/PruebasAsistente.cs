@@ -51,6 +51,16 @@ namespace Pruebas
                 .Select(r => string.Join(" | ", r.Cells.Cast<DataGridViewCell>().Where(c => c.Visible).Select(c => c.FormattedValue))).ToList();
         }
 
+        /// <summary>La pieza o baldosa dada pasa a otra referencia de catálogo, que se ignora.</summary>
+        static string Ignorada(string linea)
+        {
+            Configuracion.ReferenciasIgnoradas.Add("REV-IGN");
+            return linea + " => " + linea + " | OI_CATALOGREFERENCE=REV-IGN";
+        }
+
+        const string Pieza101 = "Id=101 | Plantilla=BLB | OI_REFERENCE=BLB_SD_3_3060_SD | OI_POSX=0";
+        const string Baldosa201 = "Id=201 | Plantilla=PAV | OI_REFERENCE=PAV_SD_3_5050_SD | OI_POSX=0";
+
         static string Acabado(Scene escena, int id)
         {
             return escena.ObjectGetFinishesConfig(id);
@@ -206,7 +216,29 @@ namespace Pruebas
                 cambiar("6", "rbAllItems");
                 Assert.All(new[] { 101, 102, 103 }, id => Assert.Equal("DM(-1);JUNTA(\"junta\"=6);", escena.ObjectGetScript(id)));
                 Assert.Equal("2", escena.SceneGetCustomInfo("FRM_CONFIRMACIONES_OPCION_SELECCIONADA"));
+
+                // Otra selección en la escena: cambia la pieza ahora seleccionada
+                escena.SelectionSetList("103");
+                cambiar("7", "rbOptionSelectedItems");
+                Assert.Equal("DM(-1);JUNTA(\"junta\"=7);", escena.ObjectGetScript(103));
+                Assert.Equal("DM(-1);JUNTA(\"junta\"=6);", escena.ObjectGetScript(101));
             });
+        }
+
+        [Fact]
+        public void JuntaParedes_LaPrimeraPiezaIgnoradaNoDetieneElCambio()
+        {
+            Scene escena = Entorno.AbrirEscena("Seleccion = 1 => Seleccion =", Ignorada(Pieza101));
+            Entorno.EnHiloVentanas(() =>
+            {
+                var frm = AbrirAsistente();
+                Entorno.Control<TextBox>(frm, "tbValorJuntaPared").Text = "5";
+                var mensajes = Entorno.ContestandoDialogos(DialogResult.OK, () => Entorno.Llamar(frm, "bModificarJuntas_Click", null, EventArgs.Empty));
+                Assert.Contains(mensajes, m => m.Contains("Juntas de la escena modificadas correctamente"));
+            });
+
+            Assert.Equal("DM(-1);JUNTA(\"junta\"=2);", escena.ObjectGetScript(101));
+            Assert.All(new[] { 102, 103, 104, 105 }, id => Assert.Equal("DM(-1);JUNTA(\"junta\"=5);", escena.ObjectGetScript(id)));
         }
 
         [Fact]
@@ -216,8 +248,14 @@ namespace Pruebas
             Entorno.EnHiloVentanas(() =>
             {
                 var frm = AbrirAsistente();
-                Entorno.Control<TextBox>(frm, "tbValorJuntaSuelo").Text = "4";
+                // Un valor que no es número se rechaza sin tocar las baldosas
+                Entorno.Control<TextBox>(frm, "tbValorJuntaSuelo").Text = "x";
                 var mensajes = Entorno.ContestandoDialogos(DialogResult.OK, () => Entorno.Llamar(frm, "bModificarJuntasSuelo_Click", null, EventArgs.Empty));
+                Assert.Contains(mensajes, m => m.Contains("Introduce un valor numérico válido para la junta"));
+                Assert.Equal("DM(-1);JUNTA(\"junta\"=3);", escena.ObjectGetScript(201));
+
+                Entorno.Control<TextBox>(frm, "tbValorJuntaSuelo").Text = "4";
+                mensajes = Entorno.ContestandoDialogos(DialogResult.OK, () => Entorno.Llamar(frm, "bModificarJuntasSuelo_Click", null, EventArgs.Empty));
                 Assert.Single(mensajes);
             });
 
@@ -242,27 +280,28 @@ namespace Pruebas
         }
 
         [Fact]
-        public void ColorJuntaParedes_TodosCambiaLasPiezasDeLosMuros()
+        public void ColorJuntaParedes_TodosCambiaLasPiezasDeLosMurosNoIgnoradas()
         {
-            Scene escena = Entorno.AbrirEscena();
+            Scene escena = Entorno.AbrirEscena(Ignorada(Pieza101));
             Entorno.EnHiloVentanas(() =>
             {
                 var frm = AbrirAsistente();
                 Entorno.ContestandoDialogos(DialogResult.OK, () => Entorno.Llamar(frm, "bCambiarAcabadoJuntaCerPared_Click", null, EventArgs.Empty), ElegirColor(Color.Red, "Todos"));
             });
 
-            Assert.All(new[] { 101, 102, 103, 104, 105 }, id => Assert.Equal("255000000,@1;255000000,@1", escena.ObjectGetInfo(id, ObjectInfo.INFO_SPCA_JOINT_COL)));
+            Assert.Equal("255255255,@1;255255255,@1", escena.ObjectGetInfo(101, ObjectInfo.INFO_SPCA_JOINT_COL));
+            Assert.All(new[] { 102, 103, 104, 105 }, id => Assert.Equal("255000000,@1;255000000,@1", escena.ObjectGetInfo(id, ObjectInfo.INFO_SPCA_JOINT_COL)));
             Assert.Equal("128128128,@1;128128128,@1", escena.ObjectGetInfo(201, ObjectInfo.INFO_SPCA_JOINT_COL));
         }
 
         [Fact]
-        public void ColorJuntaSuelo_SeleccionCambiaSoloLaBaldosaSeleccionada()
+        public void ColorJuntaSuelo_SeleccionCambiaSoloLaBaldosaSeleccionadaNoIgnorada()
         {
-            Scene escena = Entorno.AbrirEscena();
+            Scene escena = Entorno.AbrirEscena(Ignorada(Baldosa201));
             Entorno.EnHiloVentanas(() =>
             {
                 var frm = AbrirAsistente();
-                escena.SelectionSetList("202");
+                escena.SelectionSetList("201,202");
                 Entorno.ContestandoDialogos(DialogResult.OK, () => Entorno.Llamar(frm, "bCambiarAcabadoJuntaCerSuelo_Click", null, EventArgs.Empty), ElegirColor(Color.Blue, "Selección"));
             });
 

@@ -118,6 +118,12 @@ namespace Pruebas
             Assert.Contains("(P-17)", pdf);
             Assert.Contains("AZ_1", pdf);
             Assert.Contains("Begoña Núñez", pdf);
+
+            // Una nueva carga cierra el informe de la anterior
+            ReportDocument anterior = helper.Report;
+            helper.LoadReportFromDataTable();
+            Assert.Equal(0, anterior.ReportDefinition.ReportObjects.Count);
+            Assert.Equal(4, helper.Report.ReportDefinition.ReportObjects.Count);
         }
 
         [Fact]
@@ -170,6 +176,12 @@ namespace Pruebas
             CrystalReportHelper helper = Helper();
             helper.AddParameters("Numero", "1");
             Assert.Throws<ArgumentException>(() => helper.AddParameters("Numero", "2"));
+
+            // Una carga que falla tras abrir el informe (el registro no cabe en su tabla) lo cierra
+            var otro = new CrystalReportHelper(new[] { "Lineas" }, Path.Combine(_Carpeta, "informe.rpt"), Path.Combine(_Carpeta, "otro.pdf"), Path.Combine(_Carpeta, "otro.xsd"),
+                CrystalReportHelper.GeneraListaCamposPresupuestoPedido(), new List<IEnumerable<IObjectable>> { new[] { new Cliente() } }, "ENG");
+            Assert.ThrowsAny<Exception>(() => otro.LoadReportFromDataTable());
+            Assert.Equal(0, otro.Report.ReportDefinition.ReportObjects.Count);
 
             File.Delete(Path.Combine(_Carpeta, "informe.rpt"));
             Assert.Throws<FileNotFoundException>(() => helper.LoadReportFromDataTable());

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using AsistCeramica.Classes;
 using AsistCeramica.Classes.RandomCeramics;
@@ -126,6 +127,18 @@ namespace Pruebas
             Assert.Equal(aceptado ? 12 : 10, Configuracion.IncrementoPorcentaje);
         }
 
+        [Fact]
+        public void ConfigGuardaUnValorAntesDeLeerElFichero()
+        {
+            // Como al arrancar el programa: nada ha leído aún Config.cfg
+            typeof(Configuracion).GetField("_Config", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+            Configuracion.UrlAyudaOnline = "http://ayuda.example/";
+
+            string[] esperado = ConfigPorDefecto.ToArray();
+            esperado[6] = "UrlAyudaOnline=http://ayuda.example/";
+            Assert.Equal(esperado, File.ReadAllLines(Configuracion.PathPlugin + "Config.cfg"));
+        }
+
         #endregion
 
         #region Piezas especiales (CalculosCeramicaEspecial)
@@ -136,20 +149,18 @@ namespace Pruebas
         [InlineData("BLB_5_3_3060_TV", true, true, false)]
         [InlineData("BLB_SD_3_3060_SD", true, false, false)] // "SD" es especial (junta) pero no se corrige
         [InlineData("BLB_6_3_3060_MH", false, false, false)]
-        [InlineData("REV-BLB", false, false, null)]            // sin "_": ni especial ni a corregir
-        public void ClasificacionDeReferencias(string referencia, bool especial, bool aCorregir, bool? ignorarM2)
+        [InlineData("REV-BLB", false, false, false)]           // sin "_": ni especial ni a corregir
+        public void ClasificacionDeReferencias(string referencia, bool especial, bool aCorregir, bool ignorarM2)
         {
             Assert.Equal(especial, CalculosCeramicaEspecial.EsCeramicaEspecial(referencia));
             Assert.Equal(aCorregir, CalculosCeramicaEspecial.EsCeramicaACorregirRecortes(referencia));
-            if (ignorarM2.HasValue)
-                Assert.Equal(ignorarM2.Value, CalculosCeramicaEspecial.PiezaIgnorarM2(referencia));
+            Assert.Equal(ignorarM2, CalculosCeramicaEspecial.PiezaIgnorarM2(referencia));
         }
 
         /// <summary>
         /// Módulo de 1200 x 600 (dimX x dimY). Horizontal: X en cuartos (MH) o sextos (TH), alto a la
         /// mitad con FactorCorreccionZ = 0.5 que deja la ventana. Vertical: ancho a la mitad y X a la
-        /// mitad para 3, 4 y 5; Z y alto en cuartos (MV) o sextos (TV). Cada método con el factor Z de
-        /// la ventana (escena sin piezas verticales antes).
+        /// mitad para 3, 4 y 5; Z y alto en cuartos (MV) o sextos (TV).
         /// </summary>
         [Theory]
         //           referencia            X     Z    dimX  dimY
@@ -176,16 +187,12 @@ namespace Pruebas
         [InlineData("BLB_2_3_3060_XX", 0, 0, 1200, 600)]      // desplazamiento desconocido
         public void CorreccionesPorPiezaYDesplazamiento(string referencia, int x, int z, int dimX, int dimY)
         {
-            Func<Func<int>, int> conFactoresDeVentana = f =>
-            {
-                CalculosCeramicaEspecial.FactorCorreccionX = 0.25;
-                CalculosCeramicaEspecial.FactorCorreccionZ = 0.5;
-                return f();
-            };
-            Assert.Equal(x, conFactoresDeVentana(() => CalculosCeramicaEspecial.CorregirX(referencia, 1200)));
-            Assert.Equal(z, conFactoresDeVentana(() => CalculosCeramicaEspecial.CorregirZ(referencia, 600)));
-            Assert.Equal(dimX, conFactoresDeVentana(() => CalculosCeramicaEspecial.CorregirDimX(referencia, 1200)));
-            Assert.Equal(dimY, conFactoresDeVentana(() => CalculosCeramicaEspecial.CorregirDimY(referencia, 600)));
+            // Antes, una pieza vertical deja su factor Z (6 en TV): no cambia las horizontales
+            CalculosCeramicaEspecial.CorregirDimY("BLB_5_3_3060_TV", 600);
+            Assert.Equal(x, CalculosCeramicaEspecial.CorregirX(referencia, 1200));
+            Assert.Equal(z, CalculosCeramicaEspecial.CorregirZ(referencia, 600));
+            Assert.Equal(dimX, CalculosCeramicaEspecial.CorregirDimX(referencia, 1200));
+            Assert.Equal(dimY, CalculosCeramicaEspecial.CorregirDimY(referencia, 600));
 
             // Con las correcciones apagadas ninguna pieza se corrige
             CalculosCeramicaEspecial.RealizarCorrecciones = false;
@@ -208,7 +215,7 @@ namespace Pruebas
         [InlineData("OI_POSX=200 | OI_POSZ=300", 0.12)]    // puerta a la derecha de la pieza: (200+600-600)·300 = 60000 fuera
         [InlineData("OI_POSX=1100 | OI_POSZ=300", 0.06)]   // puerta a la izquierda: (1500-1100)·300 = 120000 fuera
         [InlineData("OI_POSX=700 | OI_POSZ=1950", 0.09)]   // encima del dintel (2100): (300-(2250-2100))·600 = 90000 fuera
-        [InlineData("OI_POSX=1900 | OI_POSZ=1300", 0.12)]  // bajo la ventana (1500): (1600-1500)·600 = 60000 fuera
+        [InlineData("OI_POSX=1800 | OI_POSZ=1300", 0.12)]  // bajo la ventana (1500), a ras de su borde izquierdo: (1600-1500)·600 = 60000 fuera
         [InlineData("OI_POSX=2300 | OI_POSZ=1600", 0.06)]  // ventana a la izquierda: (2700-2300)·300 = 120000 fuera
         [InlineData("OI_POSX=2600 | OI_POSZ=600", 0.12)]   // borde derecho del muro (3000): 200·300 fuera
         [InlineData("OI_POSX=-400 | OI_POSZ=600", 0.06)]   // borde izquierdo: 400·300 fuera
@@ -252,6 +259,30 @@ namespace Pruebas
             Assert.Equal(esperado, M2(muros, 1, 150), 6);
         }
 
+        [Fact]
+        public void HuecosConSuIdYElDelMuro()
+        {
+            Muro muro = Muros(Ventana).Single(m => m.Id == 1);
+            Assert.Equal(new[] { "11-1", "12-1" }, muro.ListaObjetoPared.Select(o => o.Id + "-" + o.IdPared));
+        }
+
+        /// <summary>Ángulo de 90,5° escrito con punto o con coma: lo mismo en el muro, sus huecos, el suelo y sus baldosas.</summary>
+        [Theory]
+        [InlineData("90.5")]
+        [InlineData("90,5")]
+        public void AngulosConDecimalesConPuntoOComa(string angulo)
+        {
+            Entorno.AbrirEscena("OI_DIMZ=2400 | OI_OXY=90 => OI_DIMZ=2400 | OI_OXY=" + angulo, "OI_OXY=90 | SURFACE => OI_OXY=" + angulo + " | SURFACE",
+                "OI_DIMZ=2100 => OI_DIMZ=2100 | OI_OXY=" + angulo, "5050_SD | OI_POSX=0 | OI_POSY=0 | OI_POSZ=0 => 5050_SD | OI_POSX=0 | OI_POSY=0 | OI_POSZ=0 | OI_OXY=" + angulo);
+            var appli = new Appli();
+            ListaMuros muros = new ListaMuros(appli);
+            var suelo = new Suelo(appli);
+            Assert.Equal(new[] { 90.5, 90.5, 90.5, 90.5 }, new[]
+            {
+                muros.Single(m => m.Id == 2).OXY, muros.Single(m => m.Id == 1).ListaObjetoPared.Single().OXY, suelo.OXY, suelo.ListaCeramica.Single(c => c.Id == 201).OXY,
+            });
+        }
+
         [Theory]
         [InlineData("", 1, 5.31)]     // 3000·2400 - puerta 900·2100
         [InlineData(Ventana, 1, 4.77)] // y la ventana 900·600
@@ -282,6 +313,14 @@ namespace Pruebas
         }
 
         [Fact]
+        public void SinSueloEnLaEscenaNoSeTomaOtroObjeto()
+        {
+            Entorno.AbrirEscena("SURFACE_COMPLEMENT=4 | OI_NAME=Suelo => OI_NAME=Suelo");
+            var suelo = new Suelo(new Appli());
+            Assert.Equal(new[] { 0, 0, 0 }, new[] { suelo.Id, suelo.DimX, suelo.DimY });
+        }
+
+        [Fact]
         public void SuperficieDelSueloRedondeadaATresDecimales()
         {
             Entorno.AbrirEscena("SURFACE=7.2 => SURFACE=12.34567");
@@ -308,6 +347,20 @@ namespace Pruebas
             var proveedor = new Proveedor(new Appli(), catalogo);
             Assert.Equal("Cerámicas Prueba", proveedor.Nombre);
             Assert.Equal(esperado, proveedor.PrecioSegunCatalogo(precio, 25, catalogo, familia, tipo), 9);
+        }
+
+        [Fact]
+        public void ProveedorUnoPorNombreYCoeficientesDelCatalogoPedido()
+        {
+            Entorno.AbrirEscena();
+            var appli = new Appli();
+            var revestimientos = new Proveedor(appli, "CPR-REV Revestimientos");
+            Assert.Single(new HashSet<Proveedor> { revestimientos, new Proveedor(appli, "CPR-PAV Pavimentos") });
+
+            // Un catálogo aún sin rango lee las líneas del catálogo que se le pide (1: CPR-PAV)
+            var catalogo = new ProveedorCatalogo(revestimientos);
+            catalogo.RecuperaInfoCatalogo(1);
+            Assert.Equal(2.0, catalogo.InfoCoefCatalogo.RecuperaCoefPorCodigoTipo("PAV", 1).CoefVenta);
         }
 
         static ListaCeramicaPrecio Precios(params string[] cambios)
@@ -403,7 +456,10 @@ namespace Pruebas
                 "Id=301 | Plantilla=BLB | Muro=2 | OI_REFERENCE=BLB_4_3_3060_MH | OI_POSX=3000 | OI_POSY=0 | OI_POSZ=0",
                 "Id=302 | Plantilla=BLB | Muro=2 | OI_REFERENCE=BLB_5_3_3060_MH | OI_POSX=3000 | OI_POSY=600 | OI_POSZ=0",
                 "Id=303 | Plantilla=BLB | Muro=2 | OI_REFERENCE=BLB_5_3_3060_MH | OI_POSX=3000 | OI_POSY=1500 | OI_POSZ=0",
-                "Id=304 | Plantilla=BLB | Muro=2 | OI_REFERENCE=BLB_1_3_3060_MH | OI_POSX=3000 | OI_POSY=1200 | OI_POSZ=0");
+                "Id=304 | Plantilla=BLB | Muro=2 | OI_REFERENCE=BLB_1_3_3060_MH | OI_POSX=3000 | OI_POSY=1200 | OI_POSZ=0",
+                // Otra pareja tres filas más arriba, tras dos filas sin medias piezas
+                "Id=305 | Plantilla=BLB | Muro=2 | OI_REFERENCE=BLB_4_3_3060_MH | OI_POSX=3000 | OI_POSY=0 | OI_POSZ=900",
+                "Id=306 | Plantilla=BLB | Muro=2 | OI_REFERENCE=BLB_5_3_3060_MH | OI_POSX=3000 | OI_POSY=600 | OI_POSZ=900");
             Scene escena = new Appli().Scene;
             Func<int, Azulejo> azulejo = id => g.listaAzulejos.Single(a => a.Id == id);
 
@@ -416,6 +472,37 @@ namespace Pruebas
             // La "_5" que no está a un ancho de ninguna "_4" no se toca
             Assert.False(azulejo(303).Randomizado);
             Assert.Equal("0", escena.ObjectGetFinishesConfig(303));
+            Assert.True(azulejo(306).Randomizado);
+            Assert.Equal(escena.ObjectGetFinishesConfig(305), escena.ObjectGetFinishesConfig(306));
+        }
+
+        /// <summary>
+        /// Muro 1 con desplazamiento MV (su primera pieza, 101): parejas "_4"/"_5" una encima de otra
+        /// en X 0 y X 600, tras la media de X 1800 (104); con o sin otra media en el muro 2 antes que ellas.
+        /// </summary>
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void MediasPiezasEnVariasColumnasDelMuroVertical(bool otroMuro)
+        {
+            string media = "Plantilla=BLB | OI_REFERENCE=BLB_{0}_3_3060_MV | OI_POSX={1} | OI_POSY={2} | OI_POSZ={3}";
+            GeneradorAleatorio g = Generar(GeneradorAleatorio.ALEATORIO_PAREDES,
+                "OI_REFERENCE=BLB_SD_3_3060_SD | OI_POSX=0 => OI_REFERENCE=BLB_1_3_3060_MV | OI_POSX=0",
+                otroMuro ? "Id=300 | Muro=2 | " + string.Format(media, 5, 3000, 300, 0) : "",
+                "Id=301 | " + string.Format(media, 4, 0, 0, 1200), "Id=302 | " + string.Format(media, 5, 0, 0, 1500),
+                "Id=303 | " + string.Format(media, 4, 600, 0, 1200), "Id=304 | " + string.Format(media, 5, 600, 0, 1500));
+            Scene escena = new Appli().Scene;
+
+            Assert.All(new[] { 301, 302, 303, 304 }, id => Assert.True(g.listaAzulejos.Single(a => a.Id == id).Randomizado));
+            Assert.Equal(escena.ObjectGetFinishesConfig(301), escena.ObjectGetFinishesConfig(302));
+            Assert.Equal(escena.ObjectGetFinishesConfig(303), escena.ObjectGetFinishesConfig(304));
+        }
+
+        [Fact]
+        public void SinCeramicaDelModoNoHayNadaQueRepartir()
+        {
+            GeneradorAleatorio g = Generar(GeneradorAleatorio.ALEATORIO_SUELO, "Id=201 | Plantilla=PAV => Id=201 | Muro=1 | Plantilla=PAV", "Id=202 | Plantilla=PAV => Id=202 | Muro=1 | Plantilla=PAV");
+            Assert.Empty(g.listaAzulejos);
         }
 
         [Theory]

@@ -66,9 +66,8 @@ namespace AsistCeramica.Classes
                 {
                     case DESPLAZAMIENTO_1_2_H:
                         {
-                            // The factor is written to the shared static property, so later calls
-                            // that read FactorCorreccionX or FactorCorreccionZ see the last value
-                            // set here; call order matters.
+                            // The factor is written to the shared static property; every case sets
+                            // the factor it reads before using it.
                             FactorCorreccionX = 4;
                             if ( Es2( refer ) )
                                 correccion = ( int ) ( dimension * ( ( 1 / FactorCorreccionX ) * 2) );
@@ -134,8 +133,9 @@ namespace AsistCeramica.Classes
                     case DESPLAZAMIENTO_1_2_H:
                     case DESPLAZAMIENTO_1_3_H:
                         {
-                            // For horizontal shifts this multiplies by FactorCorreccionZ, whatever
-                            // a previous call left in it, and the result is truncated to int.
+                            // Horizontal shifts take half the dimension, whatever a vertical shift
+                            // left in FactorCorreccionZ; the result is truncated to int.
+                            FactorCorreccionZ = 0.5;
                             if ( Es1( refer ) || Es2( refer ) )
                                 correccion = ( int ) ( dimension * FactorCorreccionZ );
                             break;
@@ -264,8 +264,8 @@ namespace AsistCeramica.Classes
                     case DESPLAZAMIENTO_1_2_H:
                     case DESPLAZAMIENTO_1_3_H:
                         {
-                            // Horizontal shifts scale the height by the shared FactorCorreccionZ,
-                            // so the result depends on the last Z call that set it.
+                            // Horizontal shifts halve the height, as in CorregirZ.
+                            FactorCorreccionZ = 0.5;
                             dimensionCorregida = ( int ) ( dimension * FactorCorreccionZ );
                             break;
                         }
@@ -433,11 +433,10 @@ namespace AsistCeramica.Classes
 
         private static bool EsX ( string refer, string valX )
         {
-            // Reads the second "_"-separated part, so it throws IndexOutOfRangeException when the
-            // reference has fewer than two parts; callers guard that with the part-count check
-            // first.
+            // Reads the second "_"-separated part; a reference with fewer than two parts is not
+            // of any kind.
             string [] str = refer.Split ( new string [] { "_" }, StringSplitOptions.RemoveEmptyEntries );
-            return str[1] == valX;
+            return str.Length > 1 && str[1] == valX;
         }
 
 

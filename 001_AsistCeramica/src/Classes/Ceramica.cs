@@ -699,7 +699,7 @@ namespace AsistCeramica.Classes
         /// <param name="obj">Objeto a analizar la colision.</param>
         private bool CeramicaRecortadaPorEncima ( ObjetoPared obj )
         {
-            return ( PosZ0 < obj.PosZ && obj.PosZ < PosZ0 + DimY0 && PosX0 + DimX0 <= obj.PosX0 + obj.DimX && PosX0 > obj.PosX0 );
+            return ( PosZ0 < obj.PosZ && obj.PosZ < PosZ0 + DimY0 && PosX0 + DimX0 <= obj.PosX0 + obj.DimX && PosX0 >= obj.PosX0 );
         }
 
         /// <summary>
@@ -863,6 +863,9 @@ namespace AsistCeramica.Classes
                 int end = script.IndexOf ( ")", pI );
                 script = script.Remove ( pI + 2, end - ( pI + 2 ) ).Insert ( pI + 2, cortado );
                 cjunta = Scene.ObjectSetScript ( Id, script );
+                // ValorJunta reads the cached script, so it takes the new one.
+                if ( cjunta )
+                    _Script = script;
                 //guardamos la info para que se realize el cambio, sino se cambia.
                 Scene.ObjectSetInfo ( Id, Referencia, SceneEnum.ObjectInfo.INFO_SPCA_REF_DB_2D );
             }

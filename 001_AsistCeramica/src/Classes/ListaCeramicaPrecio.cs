@@ -163,7 +163,7 @@ namespace AsistCeramica.Classes
             {
                 // The VAT value is handed to the tile's own price calculation.
                 double iva = IVAEscena;
-                this.Add(new CeramicaPrecio()
+                this.Add(new CeramicaPrecio(this)
                 {
                     Referencia = ceramica.Referencia,
                     Descripcion = ceramica.ToString(),

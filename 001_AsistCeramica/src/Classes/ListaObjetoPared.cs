@@ -35,9 +35,8 @@ namespace AsistCeramica.Classes
         /// </summary>
         public void Add(int idPared, int id, int dimX, int dimY, int dimZ, string referencia, string nombre, double cantidad, int posX, int posY, int posZ, double mcuads, double oxy, int tipoObjeto, Scene scene)
         {
-            // This constructor takes id before idPared, so the two arguments are handed over in
-            // the order they were received.
-            this.Add(new ObjetoPared(this, idPared, id, dimX, dimY, dimZ, referencia, nombre, cantidad, posX, posY, posZ, mcuads, oxy, tipoObjeto, scene));
+            // This constructor takes id before idPared.
+            this.Add(new ObjetoPared(this, id, idPared, dimX, dimY, dimZ, referencia, nombre, cantidad, posX, posY, posZ, mcuads, oxy, tipoObjeto, scene));
         }
     }
 }

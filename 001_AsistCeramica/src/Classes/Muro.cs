@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Windows;
 using AsistCeramica.Forms;
@@ -264,11 +265,12 @@ namespace AsistCeramica.Classes
             int.TryParse( CurrentScene.ObjectGetInfo( idObjeto, KD.SDK.SceneEnum.ObjectInfo.OI_DIMZ ), out DimZ );
             string oxy = CurrentScene.ObjectGetInfo( idObjeto, KD.SDK.SceneEnum.ObjectInfo.OI_OXY );
             double coefOxy;
-            // If both parses fail, the angle stays 0.
-            if ( !double.TryParse( oxy, out coefOxy ) )
+            // The angle is read with a dot as decimal separator in any culture, a comma being
+            // changed to a dot; if both parses fail, the angle stays 0.
+            if ( !double.TryParse( oxy, NumberStyles.Float, CultureInfo.InvariantCulture, out coefOxy ) )
             {
                 oxy = oxy.Replace( ",", "." );
-                double.TryParse( oxy, out coefOxy );
+                double.TryParse( oxy, NumberStyles.Float, CultureInfo.InvariantCulture, out coefOxy );
             }
 
             this.Referencia = Referencia;
@@ -317,10 +319,10 @@ namespace AsistCeramica.Classes
             int.TryParse( CurrentScene.ObjectGetInfo( idObjeto, KD.SDK.SceneEnum.ObjectInfo.OI_MEASURETYPE ), out typeFacturacion );
 
             double coefOxy;
-            if ( !double.TryParse( oxy, out coefOxy ) )
+            if ( !double.TryParse( oxy, NumberStyles.Float, CultureInfo.InvariantCulture, out coefOxy ) )
             {
                 oxy = oxy.Replace( ",", "." );
-                double.TryParse( oxy, out coefOxy );
+                double.TryParse( oxy, NumberStyles.Float, CultureInfo.InvariantCulture, out coefOxy );
             }
             #endregion;
 

@@ -43,7 +43,7 @@ namespace AsistCeramica.Classes
                 // image.
                 if (File.Exists(pathImagen))
                 {
-                    using (FileStream fileStream = new FileStream(pathImagen, FileMode.Open))
+                    using (FileStream fileStream = new FileStream(pathImagen, FileMode.Open, FileAccess.Read))
                     using (BinaryReader binaryReader = new BinaryReader(fileStream))
                     {
                         byte[] imagenbytes = new byte[fileStream.Length + 1];

@@ -286,9 +286,8 @@ namespace AsistCeramica.Classes
 
         public override int GetHashCode()
         {
-            // The hash does not follow Equals, so two equal suppliers can land in different hash
-            // buckets.
-            return base.GetHashCode();
+            // The hash follows Equals: suppliers with the same Nombre share it.
+            return Nombre != null ? Nombre.GetHashCode() : 0;
         }
 
     }

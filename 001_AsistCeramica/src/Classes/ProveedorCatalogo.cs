@@ -101,33 +101,32 @@ namespace AsistCeramica.Classes
                 int nroCoefCatalogo = app.GetSupplierCatalogCoeffLinesNb(_Proveedor.Rank, rankCatalogo, AppliEnum.SupplierCatalogCoeffTableTypes.SCCTT_Purchase);
                 for (int coef = 0; coef < nroCoefCatalogo; coef++)
                 {
-                    // Each line is read using this.Rank rather than rankCatalogo, so the two must
-                    // agree.
-                    RecuperaInfoCatalogoCoefLinea(coef, AppliEnum.SupplierCatalogCoeffTableTypes.SCCTT_Purchase);
+                    // Each line is read from the same catalogue rank that was counted.
+                    RecuperaInfoCatalogoCoefLinea(rankCatalogo, coef, AppliEnum.SupplierCatalogCoeffTableTypes.SCCTT_Purchase);
                 }
 
                 nroCoefCatalogo = app.GetSupplierCatalogCoeffLinesNb(_Proveedor.Rank, rankCatalogo, AppliEnum.SupplierCatalogCoeffTableTypes.SCCTT_SellFinished);
                 for (int coef = 0; coef < nroCoefCatalogo; coef++)
                 {
-                    RecuperaInfoCatalogoCoefLinea(coef, AppliEnum.SupplierCatalogCoeffTableTypes.SCCTT_SellFinished);
+                    RecuperaInfoCatalogoCoefLinea(rankCatalogo, coef, AppliEnum.SupplierCatalogCoeffTableTypes.SCCTT_SellFinished);
                 }
 
                 nroCoefCatalogo = app.GetSupplierCatalogCoeffLinesNb(_Proveedor.Rank, rankCatalogo, AppliEnum.SupplierCatalogCoeffTableTypes.SCCTT_SellRaw);
                 for (int coef = 0; coef < nroCoefCatalogo; coef++)
                 {
-                    RecuperaInfoCatalogoCoefLinea(coef, AppliEnum.SupplierCatalogCoeffTableTypes.SCCTT_SellRaw);
+                    RecuperaInfoCatalogoCoefLinea(rankCatalogo, coef, AppliEnum.SupplierCatalogCoeffTableTypes.SCCTT_SellRaw);
                 }
             }
         }
 
-        private void RecuperaInfoCatalogoCoefLinea(int linea, AppliEnum.SupplierCatalogCoeffTableTypes tabla)
+        private void RecuperaInfoCatalogoCoefLinea(int rankCatalogo, int linea, AppliEnum.SupplierCatalogCoeffTableTypes tabla)
         {
-            string referencia = this.CurrentAppli.SupplierCatalogCoeffLineGetInfo(_Proveedor.Rank, this.Rank, tabla, linea, AppliEnum.SupplierCatalogCoeffLineInfo.SCCL_ReferenceTT);
-            string grupo = this.CurrentAppli.SupplierCatalogCoeffLineGetInfo(_Proveedor.Rank, this.Rank, tabla, linea, AppliEnum.SupplierCatalogCoeffLineInfo.SCCL_Group);
-            string valorPunto = this.CurrentAppli.SupplierCatalogCoeffLineGetInfo(_Proveedor.Rank, this.Rank, tabla, linea, AppliEnum.SupplierCatalogCoeffLineInfo.SCCL_PointValue);
-            string compra = this.CurrentAppli.SupplierCatalogCoeffLineGetInfo(_Proveedor.Rank, this.Rank, tabla, linea, AppliEnum.SupplierCatalogCoeffLineInfo.SCCL_PurchaseCoeff);
-            string venta = this.CurrentAppli.SupplierCatalogCoeffLineGetInfo(_Proveedor.Rank, this.Rank, tabla, linea, AppliEnum.SupplierCatalogCoeffLineInfo.SCCL_SellCoeff);
-            string ventaAcons = this.CurrentAppli.SupplierCatalogCoeffLineGetInfo(_Proveedor.Rank, this.Rank, tabla, linea, AppliEnum.SupplierCatalogCoeffLineInfo.SCCL_SellFinishedFurnitureCoeff);
+            string referencia = this.CurrentAppli.SupplierCatalogCoeffLineGetInfo(_Proveedor.Rank, rankCatalogo, tabla, linea, AppliEnum.SupplierCatalogCoeffLineInfo.SCCL_ReferenceTT);
+            string grupo = this.CurrentAppli.SupplierCatalogCoeffLineGetInfo(_Proveedor.Rank, rankCatalogo, tabla, linea, AppliEnum.SupplierCatalogCoeffLineInfo.SCCL_Group);
+            string valorPunto = this.CurrentAppli.SupplierCatalogCoeffLineGetInfo(_Proveedor.Rank, rankCatalogo, tabla, linea, AppliEnum.SupplierCatalogCoeffLineInfo.SCCL_PointValue);
+            string compra = this.CurrentAppli.SupplierCatalogCoeffLineGetInfo(_Proveedor.Rank, rankCatalogo, tabla, linea, AppliEnum.SupplierCatalogCoeffLineInfo.SCCL_PurchaseCoeff);
+            string venta = this.CurrentAppli.SupplierCatalogCoeffLineGetInfo(_Proveedor.Rank, rankCatalogo, tabla, linea, AppliEnum.SupplierCatalogCoeffLineInfo.SCCL_SellCoeff);
+            string ventaAcons = this.CurrentAppli.SupplierCatalogCoeffLineGetInfo(_Proveedor.Rank, rankCatalogo, tabla, linea, AppliEnum.SupplierCatalogCoeffLineInfo.SCCL_SellFinishedFurnitureCoeff);
             double dValPt, dCoefCompra, dCoefVenta, dCoefVentaAcons;
             // Values that cannot be parsed become 0. A zero point value later gives a zero price,
             // which falls back to the original price.

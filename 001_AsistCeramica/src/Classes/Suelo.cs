@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using KD.SDK;
 using KD.SDK.SceneEnum;
@@ -153,6 +154,9 @@ namespace AsistCeramica.Classes
                     }
                 }
             }
+            // Sin suelo en la escena no se toman los datos del último objeto recorrido
+            if (facturacion != 4)
+                id = 0;
 
             string referencia = Scene.ObjectGetInfo(id, ObjectInfo.REFERENCE);
             string nombre = Scene.ObjectGetInfo(id, ObjectInfo.NAME);
@@ -174,10 +178,10 @@ namespace AsistCeramica.Classes
             double oxy;
             // Retries with comma changed to dot for angles written with a decimal comma; a value
             // that still fails stays 0.
-            if (!double.TryParse(oxystr, out oxy))
+            if (!double.TryParse(oxystr, NumberStyles.Float, CultureInfo.InvariantCulture, out oxy))
             {
                 oxystr = oxystr.Replace(",", ".");
-                double.TryParse(oxystr, out oxy);
+                double.TryParse(oxystr, NumberStyles.Float, CultureInfo.InvariantCulture, out oxy);
             }
 
             this.Referencia = referencia;
@@ -189,8 +193,8 @@ namespace AsistCeramica.Classes
             this.DimX = dimX;
             this.DimY = dimY;
             this.DimZ = dimZ;
-            // The floor's area is taken from X by Z here, while floor pieces below use X by Y.
-            this.Mcuads =  dimX * dimZ; 
+            // The floor's area is width by depth (X by Y), as for the floor pieces below.
+            this.Mcuads =  dimX * dimY; 
             this.Id = id;
             this.OXY = oxy;
             double.TryParse(superficie, out _Superficie);
@@ -241,10 +245,10 @@ namespace AsistCeramica.Classes
             int.TryParse(Scene.ObjectGetInfo(idObjeto, ObjectInfo.BILLING_TYPE), out facturacion);
 
             double oxy;
-            if (!double.TryParse(oxystr, out oxy))
+            if (!double.TryParse(oxystr, NumberStyles.Float, CultureInfo.InvariantCulture, out oxy))
             {
                 oxystr = oxystr.Replace(",", ".");
-                double.TryParse(oxystr, out oxy);
+                double.TryParse(oxystr, NumberStyles.Float, CultureInfo.InvariantCulture, out oxy);
             }
                 
             // Every other type is read and then discarded.

@@ -64,6 +64,7 @@ namespace AsistCeramica.Forms
             this.panel1.Name = "panel1";
             this.panel1.Size = new System.Drawing.Size(52, 32);
             this.panel1.TabIndex = 3;
+            this.panel1.DoubleClick += new System.EventHandler(this.pColorSeleccionado_DoubleClick);
             // 
             // label1
             // 

@@ -104,6 +104,7 @@ namespace AsistCeramica.Forms
             this.Text = "Documento";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
             this.Load += new System.EventHandler(this.frmDocumento_Load);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmDocumento_FormClosed);
             this.tcDocumento.ResumeLayout(false);
             this.tpPresupuestoPedido.ResumeLayout(false);
             this.tpPlanoInstalacion.ResumeLayout(false);

@@ -30,9 +30,9 @@ namespace AsistCeramica.Forms
 		{
             _Paredes = paredes;
             _Suelo = suelo;
-            // One slot per wall plus one for the floor. For example, 4 walls give 5. The floor
-            // slot is counted even when suelo is null, and paredes must not be null.
-            _ParedesSuelo = paredes.Count + 1;
+            // One slot per wall plus one for the floor. For example, 4 walls give 5, or 4 without
+            // a floor. paredes must not be null.
+            _ParedesSuelo = paredes.Count + (suelo != null ? 1 : 0);
 			InitializeComponent();
             // The caller's list is changed here: it takes the document type before it is stored,
             // so rows built from it later see the same type.
@@ -76,6 +76,19 @@ namespace AsistCeramica.Forms
             CargarVisor(crystalReportViewer1, documento);
             CargarVisor(crystalReportViewer2, Configuracion.InformePlanoInstalacion);
             CargaImagenes();
+        }
+
+        /// <summary>
+        /// Los informes cargados en los visores se cierran con la ventana.
+        /// </summary>
+        private void frmDocumento_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            foreach (CrystalReportViewer visor in new[] { crystalReportViewer1, crystalReportViewer2 })
+            {
+                ReportDocument informe = visor.ReportSource as ReportDocument;
+                if (informe != null)
+                    informe.Close();
+            }
         }
 
         private void CargaImagenes()

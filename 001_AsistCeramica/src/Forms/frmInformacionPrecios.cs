@@ -45,8 +45,8 @@ namespace AsistCeramica.Forms
             
             foreach (Ceramica cer in lista)
             {
-                // List.Contains uses Proveedor's Equals, which is reference equality unless
-                // overridden, so equal suppliers held as separate instances would be added twice.
+                // List.Contains uses Proveedor's Equals, which compares by Nombre, so a supplier
+                // held as separate instances is added once.
                 if (!_ProveedoresEnEscena.Contains(cer.Prov))
                 {
                     _ProveedoresEnEscena.Add(cer.Prov);
@@ -78,7 +78,9 @@ namespace AsistCeramica.Forms
         /// <param name="e"></param>
         private void frmConfirmaciones_FormClosing(object sender, FormClosingEventArgs e)
         {
-            
+            // La imagen del botón se libera con la ventana; Load la vuelve a cargar.
+            if (bGuardarCambios.Image != null)
+                bGuardarCambios.Image.Dispose();
         }
 
         /// <summary>

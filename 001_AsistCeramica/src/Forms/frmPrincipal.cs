@@ -138,31 +138,25 @@ namespace AsistCeramica.Forms
             {
                 var objs = CurrentScene.SelectionGetList().Split(new[] { "," }, StringSplitOptions.RemoveEmptyEntries);
 
+                // The list is built again on every read, so it follows the current scene selection.
+                _IdsCeramicaSeleccionada = new List<int>();
+
                 if(objs.Count() > 0)
                 {
 
                     int idObjSeleccionado = 0;
 
-                    if(_IdsCeramicaSeleccionada == null)
-                        _IdsCeramicaSeleccionada = new List<int>();
-
-                    // The cached list is filled only while it is empty, so once it holds ids later
-                    // calls return those ids and do not read a new scene selection.
-                    if(_IdsCeramicaSeleccionada.Count == 0)
+                    foreach (string s in objs)
                     {
-                        foreach (string s in objs)
-                        {
-                            int.TryParse(s, out idObjSeleccionado);
+                        int.TryParse(s, out idObjSeleccionado);
 
-                            // Entries that do not parse, or parse to zero or less, are skipped.
-                            if(idObjSeleccionado > 0)
-                                _IdsCeramicaSeleccionada.Add(idObjSeleccionado);
-                        }
+                        // Entries that do not parse, or parse to zero or less, are skipped.
+                        if(idObjSeleccionado > 0)
+                            _IdsCeramicaSeleccionada.Add(idObjSeleccionado);
                     }
                 }
 
-                // With nothing selected in the scene this returns null if the list was never
-                // created, or the earlier cached ids.
+                // With nothing selected in the scene this returns an empty list.
                 return _IdsCeramicaSeleccionada;
             }
         }
@@ -337,6 +331,7 @@ namespace AsistCeramica.Forms
                 {
                     ModificarColorJuntasPared(frmAcabadoJunta.ColorSeleccionado, frmAcabadoJunta.OpcionSeleccionada);
                 }
+                frmAcabadoJunta.Dispose();
             }
         }
 
@@ -351,6 +346,7 @@ namespace AsistCeramica.Forms
                 {
                     ModificarColorJuntasSuelo(frmAcabadoJunta.ColorSeleccionado, frmAcabadoJunta.OpcionSeleccionada);
                 }
+                frmAcabadoJunta.Dispose();
             }
         }
 
@@ -760,7 +756,7 @@ namespace AsistCeramica.Forms
                         // all joints changed by this run.
                         CurrentScene.EditAddUndoState(CameraMode.PERSPECTIVE);
 
-                        var rst = false;
+                        var rst = true;
                         var errorInd = 0;
                         var i = 0;
                         var ceramicas = _Muros.ListaCeramicaTotal.ToList();
@@ -783,8 +779,10 @@ namespace AsistCeramica.Forms
                                 // changed; tiles before it keep the new value.
                                 if(!rst)
                                     break;
-                                errorInd++;
                             }
+                            // errorInd counts every tile passed, ignored ones too, so on a failure
+                            // it points at the failing tile.
+                            errorInd++;
                             if(!rst)
                                 break;
                         }
@@ -794,7 +792,8 @@ namespace AsistCeramica.Forms
                         // was used.
                         JuntaPared = junta;
 
-                        // With no tile changed at all, rst stays false and the error branch runs.
+                        // rst starts as true, so an empty list or one with only ignored tiles
+                        // reports success, as on the floor.
                         if(rst)
                         {
                             MessageBox.Show("Juntas de la escena modificadas correctamente.",
@@ -824,6 +823,8 @@ namespace AsistCeramica.Forms
                                     MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
+            if(frmConfirmaciones != null)
+                frmConfirmaciones.Dispose();
             //Actualizamos la visualización
             PluginUtils.RefrescarVista();
             if(_Plugin != null)
@@ -848,7 +849,14 @@ namespace AsistCeramica.Forms
                 frmConfirmaciones = new frmConfirmaciones(CurrentScene);
                 dialogResult = frmConfirmaciones.ShowDialog();
             }
-            if(dialogResult == DialogResult.OK || dialogResult == DialogResult.Yes)
+            // A joint that is not a number is refused, as on the walls, before anything changes.
+            if((dialogResult == DialogResult.OK || dialogResult == DialogResult.Yes) && !int.TryParse(tbValorJuntaSuelo.Text, out junta))
+            {
+                MessageBox.Show("Introduce un valor numérico válido para la junta.",
+                                    "Error",
+                                    MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            else if(dialogResult == DialogResult.OK || dialogResult == DialogResult.Yes)
             {
                 // The floor undo state is taken before the try, so it is stored even when the
                 // change then fails.
@@ -875,8 +883,8 @@ namespace AsistCeramica.Forms
                             resultado = c.CambiarJunta(junta);
                             if(!resultado)
                                 break;
-                            i++;
                         }
+                        i++;
                     }
                     // resultado starts as true, so an empty list or one with only ignored tiles
                     // reports success.
@@ -889,7 +897,7 @@ namespace AsistCeramica.Forms
                     else
                     {
                         MessageBox.Show(String.Format("Se produjo un error al calcular una de las junta: {0}{1}.",
-                                                      Environment.NewLine, _Suelo.ListaCeramica[i].Referencia),
+                                                      Environment.NewLine, ceramicas[i].Referencia),
                                         "Error",
                                         MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
@@ -902,6 +910,8 @@ namespace AsistCeramica.Forms
                                     MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
+            if(frmConfirmaciones != null)
+                frmConfirmaciones.Dispose();
             //Actualizamos la visualización
             PluginUtils.RefrescarVista();
             if(_Plugin != null)
@@ -921,7 +931,8 @@ namespace AsistCeramica.Forms
             // changed here.
             CurrentScene.EditAddUndoState(CameraMode.PERSPECTIVE);
 
-            var realizarAccion = false;
+            // Starts as true so that ignored tiles are skipped without ending the loop.
+            var realizarAccion = true;
 
             var ceramicas = _Muros.ListaCeramicaTotal.ToList();
             List<Ceramica> ceramicasSeleccionadas = null;
@@ -992,7 +1003,7 @@ namespace AsistCeramica.Forms
         {
             CurrentScene.EditAddUndoState(CameraMode.PERSPECTIVE);
 
-            bool realizarAccion = false;
+            bool realizarAccion = true;
 
             // The floor has no "Muro seleccionado" option; any text not handled below leaves the
             // list null.

@@ -221,6 +221,12 @@ namespace AsistCeramica.Utils
             // Every assignment rewrites the whole file immediately.
             set
             {
+                // The file is read first, so saving keeps the other values.
+                if (_Config == null || _Config.Count == 0)
+                {
+                    LeerConfig();
+                }
+
                 _ImagenLogoPresupuesto = value;
                 GuardarConfig();
             }
@@ -252,6 +258,12 @@ namespace AsistCeramica.Utils
             }
             set
             {
+                // The file is read first, so saving keeps the other values.
+                if (_Config == null || _Config.Count == 0)
+                {
+                    LeerConfig();
+                }
+
                 _ImagenLogoPedido = value;
                 GuardarConfig();
             }
@@ -284,6 +296,12 @@ namespace AsistCeramica.Utils
 
             set
             {
+                // The file is read first, so saving keeps the other values.
+                if (_Config == null || _Config.Count == 0)
+                {
+                    LeerConfig();
+                }
+
                 _UrlAyudaOnline = value;
                 GuardarConfig();
             }
@@ -457,6 +475,11 @@ namespace AsistCeramica.Utils
 
             if (bOk)
             {
+                if (_Config == null || _Config.Count == 0)
+                {
+                    LeerConfig();
+                }
+
                 _IncrementoPorcentaje = IncrementoPorcentaje;
 
                 GuardarConfig();

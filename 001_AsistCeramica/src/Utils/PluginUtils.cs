@@ -180,13 +180,14 @@ namespace AsistCeramica.Utils
                 img.Save(filename);
             }
             catch { }
+            img.Dispose();
 
             return ok;
         }
 
         public static bool ExportViewMuros(int ImageResX, int ImageResY)
         {
-            bool ok = false;
+            bool ok = true;
 
             int num_objetos = _Scene.SceneGetObjectsNb();
 
@@ -240,6 +241,7 @@ namespace AsistCeramica.Utils
                 img.Save(filename);
             }
             catch { }
+            img.Dispose();
 
             return ok;
         }
@@ -262,7 +264,9 @@ namespace AsistCeramica.Utils
                 int type;
                 int.TryParse(_Scene.ObjectGetInfo(idObj, (ObjectInfo)OBJECT_INFO_TYPE), out type);
 
-                if (layer != "5" && (type != OBJECT_TYPE_PLAN || type != OBJECT_TYPE_PLANARTICLE))
+                // Dimensions on any layer go on to the switch below, so the scene's own ones are
+                // kept in cotas.
+                if (layer != "5" && type != OBJECT_TYPE_LINEARDIMENSION && type != OBJECT_TYPE_ANGULARDIMENSION && type != OBJECT_TYPE_RADIUSDIMENSION)
                 {
                     // No encimeras
                     if (type == OBJECT_TYPE_WALL)
@@ -360,7 +364,7 @@ namespace AsistCeramica.Utils
                 }
             }
 
-            string guardarTextura = string.Empty;
+            Dictionary<int, string> guardarTextura = new Dictionary<int, string>();
 
             EstablecerOpcionesVisualizacionMuros(encimeras, ref guardarTextura);
 
@@ -368,7 +372,9 @@ namespace AsistCeramica.Utils
             // dimensions created here.
             SeleccionaObjetos(cotas);
 
-            _Scene.SelectionHide();
+            // With no dimensions nothing new is selected, and the countertops must stay visible.
+            if (cotas.Count > 0)
+                _Scene.SelectionHide();
 
             _Scene.ZoomAdjusted();
 
@@ -446,6 +452,7 @@ namespace AsistCeramica.Utils
                 img.Save(filename);
             }
             catch { }
+            img.Dispose();
 
             return true;
         }
@@ -531,12 +538,12 @@ namespace AsistCeramica.Utils
             _Scene.SceneSetInfo(infoDrawingOutlineThickness2D.ToString(), (SceneInfo)SCENE_INFO_DRAWING_OUTLINE_THICKNESS_2D);
         }
 
-        private static void EstablecerOpcionesVisualizacionMuros(List<int> ids, ref string guardarTextura)
+        private static void EstablecerOpcionesVisualizacionMuros(List<int> ids, ref Dictionary<int, string> guardarTextura)
         {
             EstablecerOpcionesVisualizacionConAcabado(ids, ref guardarTextura, ACABADO_MURO);
         }
 
-        private static void EstablecerOpcionesVisualizacionConAcabado(List<int> ids, ref string guardarTextura, string acabado = "")
+        private static void EstablecerOpcionesVisualizacionConAcabado(List<int> ids, ref Dictionary<int, string> guardarTextura, string acabado = "")
         {
             foreach (int tmp in ids)
             {
@@ -547,9 +554,8 @@ namespace AsistCeramica.Utils
 
                 if (type == OBJECT_TYPE_WALL)
                 {
-                    // Only one saved finish is kept, the one from the last wall visited. When the
-                    // walls are restored, that single value is written to every wall.
-                    guardarTextura = _Scene.ObjectGetInfo(id, (ObjectInfo)163);
+                    // Each wall's finish is kept under its id, so each gets its own back.
+                    guardarTextura[id] = _Scene.ObjectGetInfo(id, (ObjectInfo)163);
 
                     // Puts the plain wall finish on each wall for the top-view picture.
                     // RestaurarOpcionesVisualizacionMuros puts the saved value back.
@@ -558,7 +564,7 @@ namespace AsistCeramica.Utils
             }
         }
 
-        private static void RestaurarOpcionesVisualizacionMuros(List<int> ids, string texturaGuardada)
+        private static void RestaurarOpcionesVisualizacionMuros(List<int> ids, Dictionary<int, string> texturaGuardada)
         {
             foreach (int tmp in ids)
             {
@@ -569,7 +575,7 @@ namespace AsistCeramica.Utils
 
                 if (type == OBJECT_TYPE_WALL)
                 {
-                    _Scene.ObjectSetInfo(id, texturaGuardada, (ObjectInfo)163);
+                    _Scene.ObjectSetInfo(id, texturaGuardada[id], (ObjectInfo)163);
                 }
             }
         }

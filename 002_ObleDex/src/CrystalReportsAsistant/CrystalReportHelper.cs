@@ -114,6 +114,9 @@ namespace ObleDex.CrystalReportsAsistant
         /// </summary>
         public void LoadReportFromDataTableWithSubReports(bool withSubreports = true)
         {
+            // El informe de una carga anterior se cierra antes de crear el nuevo.
+            if (this._Report != null)
+                this._Report.Close();
             this._Report = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
 
             //Abrimos el lenguaje
@@ -208,6 +211,8 @@ namespace ObleDex.CrystalReportsAsistant
             }
             catch (Exception e)
             {
+                // Una carga que falla cierra su informe.
+                _Report.Close();
                 throw (e);
             }
         }

@@ -286,10 +286,12 @@ namespace AsistCeramica.Classes.RandomCeramics
                         }
                     }
 
+                    // Sin cerámica del tipo elegido no hay nada que repartir.
+                    if (listaAzulejos.Count == 0)
+                        break;
+
                     //Cargamos los muros ids unicos.
                     listaIDsMuros = listaAzulejos.ObtenerWallsIds();
-                    // Only element [0] is read, so this throws when no tile matched the chosen
-                    // mode. With that one exception the loop never ends on a scene without tiles.
                     var sizeAzulejoX = listaAzulejos[0].DimX;
                     double posWallX = listaAzulejos[0].PosX;
                     double sizeAzulejoY = listaAzulejos[0].DimY;
@@ -370,10 +372,10 @@ namespace AsistCeramica.Classes.RandomCeramics
             }
             finally
             {
-                // Hiding the wait window in finally keeps it from staying on screen when the scan
-                // throws. If the exception comes before the window is created, MyFW is still null
-                // and this line throws instead.
-                MyFW.Hide();
+                // Closing the wait window in finally keeps it from staying on screen when the scan
+                // throws; it is null if the exception came before it was created.
+                if (MyFW != null)
+                    MyFW.Close();
             }
             return result;
         }
@@ -463,11 +465,10 @@ namespace AsistCeramica.Classes.RandomCeramics
                     }
                 }
 
-                // Rows advance by the height of the first tile in the list. The loop stops past
-                // the wall height, or when a row holds no half tiles, so a gap row ends the wall
-                // early.
+                // Rows advance by the height of the first tile in the list up to the wall height;
+                // a row with no half tiles does not end the wall.
                 alturaZ = alturaZ + alturaAzulejo;
-            } while (alturaZ <= dimWallZ && MediosAzulejosEnMuroMismaZ.Count() != 0);
+            } while (alturaZ <= dimWallZ);
         }
 
         public void TratarDesplazamientoVertical(int elmuro, double posicionEnXoY, double dimWallX, long objectTotalCeramics, bool invertida)
@@ -571,16 +572,16 @@ namespace AsistCeramica.Classes.RandomCeramics
 
                 //Comenzamos a refrescar nuestra lista de altura de medios azules, debido a que hay posibles cambios a analizar tras nuestro procesamiento en la funcion
                 //Atendemos a los de alturas distintas a la variable posicionEnXoY y que no hayan sido modificados aun. Si no hay mas, hemos terminado el proceso.
-                var MediosAzulejos = listaAzulejos.Where(x => x.PosX != posicionEnXoY && x.Randomizado == false).ToList();
+                var MediosAzulejos = listaAzulejos.Where(x => x.WallId == listaIDsMuros[elmuro] && (ejeAPosicionarMedianos.Equals("x") ? x.PosX : x.PosY) != posicionEnXoY && x.Randomizado == false).ToList();
 
                 if (ejeAPosicionarMedianos.Equals("x"))
                 {
                     if (MediosAzulejos.Count() > 0)
                     {
                         posicionEnXoY = MediosAzulejos.First().PosX;
-                        // After the first cycle, the set becomes every unrandomised tile on the
-                        // wall away from the new position, not only half tiles.
-                        MediosAzulejosEnMuroMismaXoY = listaAzulejos.Where(x => x.WallId == listaIDsMuros[elmuro] && x.PosX != posicionEnXoY && x.Randomizado == false).ToList();
+                        // The next cycle takes the unrandomised tiles of the wall at the new
+                        // position.
+                        MediosAzulejosEnMuroMismaXoY = listaAzulejos.Where(x => x.WallId == listaIDsMuros[elmuro] && x.PosX == posicionEnXoY && x.Randomizado == false).ToList();
                     }
                 }
                 else
@@ -588,7 +589,7 @@ namespace AsistCeramica.Classes.RandomCeramics
                     if (MediosAzulejos.Count() > 0)
                     {
                         posicionEnXoY = MediosAzulejos.First().PosY;
-                        MediosAzulejosEnMuroMismaXoY = listaAzulejos.Where(x => x.WallId == listaIDsMuros[elmuro] && x.PosY != posicionEnXoY && x.Randomizado == false).ToList();
+                        MediosAzulejosEnMuroMismaXoY = listaAzulejos.Where(x => x.WallId == listaIDsMuros[elmuro] && x.PosY == posicionEnXoY && x.Randomizado == false).ToList();
                     }
                 }
 

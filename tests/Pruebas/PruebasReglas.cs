@@ -159,8 +159,8 @@ namespace Pruebas
 
         /// <summary>
         /// Módulo de 1200 x 600 (dimX x dimY). Horizontal: X en cuartos (MH) o sextos (TH), alto a la
-        /// mitad con FactorCorreccionZ = 0.5 que deja la ventana. Vertical: ancho a la mitad y X a la
-        /// mitad para 3, 4 y 5; Z y alto en cuartos (MV) o sextos (TV).
+        /// mitad. Vertical: ancho a la mitad y X a la mitad para 3, 4 y 5; Z y alto en cuartos (MV) o
+        /// sextos (TV).
         /// </summary>
         [Theory]
         //           referencia            X     Z    dimX  dimY

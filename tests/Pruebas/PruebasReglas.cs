@@ -272,14 +272,17 @@ namespace Pruebas
         [InlineData("90,5")]
         public void AngulosConDecimalesConPuntoOComa(string angulo)
         {
-            Entorno.AbrirEscena("OI_DIMZ=2400 | OI_OXY=90 => OI_DIMZ=2400 | OI_OXY=" + angulo, "OI_OXY=90 | SURFACE => OI_OXY=" + angulo + " | SURFACE",
+            // El generador de variantes abre la escena y lee también el ángulo de las baldosas
+            GeneradorAleatorio g = Generar(GeneradorAleatorio.ALEATORIO_SUELO,
+                "OI_DIMZ=2400 | OI_OXY=90 => OI_DIMZ=2400 | OI_OXY=" + angulo, "OI_OXY=90 | SURFACE => OI_OXY=" + angulo + " | SURFACE",
                 "OI_DIMZ=2100 => OI_DIMZ=2100 | OI_OXY=" + angulo, "5050_SD | OI_POSX=0 | OI_POSY=0 | OI_POSZ=0 => 5050_SD | OI_POSX=0 | OI_POSY=0 | OI_POSZ=0 | OI_OXY=" + angulo);
             var appli = new Appli();
             ListaMuros muros = new ListaMuros(appli);
             var suelo = new Suelo(appli);
-            Assert.Equal(new[] { 90.5, 90.5, 90.5, 90.5 }, new[]
+            Assert.Equal(new[] { 90.5, 90.5, 90.5, 90.5, 90.5 }, new[]
             {
                 muros.Single(m => m.Id == 2).OXY, muros.Single(m => m.Id == 1).ListaObjetoPared.Single().OXY, suelo.OXY, suelo.ListaCeramica.Single(c => c.Id == 201).OXY,
+                g.listaAzulejos.Single(a => a.Id == 201).AngleXY,
             });
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Windows.Forms;
 using KD.SDK;
 using AsistCeramica.Forms;
@@ -166,7 +167,9 @@ namespace AsistCeramica.Classes.RandomCeramics
                                 double posXAzulejo = Convert.ToDouble(CurrentAppli.Scene.ObjectGetInfo(codigoPeticion, ObjectInfo.OBJECT_POSX));
                                 double posYAzulejo = Convert.ToDouble(CurrentAppli.Scene.ObjectGetInfo(codigoPeticion, ObjectInfo.OBJECT_POSY));
                                 double posZAzulejo = Convert.ToDouble(CurrentAppli.Scene.ObjectGetInfo(codigoPeticion, ObjectInfo.OBJECT_POSZ));
-                                double angulozxyAzulejo = Convert.ToDouble(CurrentAppli.Scene.ObjectGetInfo(codigoPeticion, ObjectInfo.OBJECT_ANGLE_XY));
+                                // The angle is read with a dot as decimal separator in any culture, a comma being
+                                // changed to a dot, as for the walls and the floor.
+                                double angulozxyAzulejo = Convert.ToDouble(CurrentAppli.Scene.ObjectGetInfo(codigoPeticion, ObjectInfo.OBJECT_ANGLE_XY).Replace(",", "."), CultureInfo.InvariantCulture);
 
                                 var azulejo = new Azulejo();
 

@@ -187,8 +187,6 @@ namespace AsistCeramica.Utils
 
         public static bool ExportViewMuros(int ImageResX, int ImageResY)
         {
-            bool ok = true;
-
             int num_objetos = _Scene.SceneGetObjectsNb();
 
             // Guardamos la selección actual
@@ -218,7 +216,7 @@ namespace AsistCeramica.Utils
             // Restauramos la selección
             _Scene.SelectionSetList(deseleccionados);
 
-            return ok;
+            return true;
         }
 
         private static bool ExportViewMuro(int idMuro, string filename, int ImageResX, int ImageResY)

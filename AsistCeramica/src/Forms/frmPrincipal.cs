@@ -63,7 +63,7 @@ namespace AsistCeramica.Forms
         /// Setting FiltroIds before reading the list makes the floor list follow the current value
         /// of IdsCeramicaSeleccionada.
         /// </summary>
-        private List<Ceramica> _ListaCeramicaSueloFiltradaPorId {
+        private List<Ceramica> ListaCeramicaSueloFiltradaPorId {
             get {
                 _Suelo.FiltroIds = IdsCeramicaSeleccionada;
                 return _Suelo.ListaCeramicaFiltradaIds;
@@ -74,7 +74,7 @@ namespace AsistCeramica.Forms
         /// Same as the floor: the walls filter is set from the selected ids before the filtered
         /// list is read.
         /// </summary>
-        private List<Ceramica> _ListaCeramicaParedesFiltradaPorId {
+        private List<Ceramica> ListaCeramicaParedesFiltradaPorId {
             get {
                 _Muros.FiltroIds = IdsCeramicaSeleccionada;
                 return _Muros.ListaCeramicaFiltradaIds;
@@ -88,9 +88,9 @@ namespace AsistCeramica.Forms
             // result at 0.
             get
             {
-                int juntaParedes;
-                int.TryParse(tbValorJuntaPared.Text, out juntaParedes);
-                return juntaParedes;
+                int juntaPared;
+                int.TryParse(tbValorJuntaPared.Text, out juntaPared);
+                return juntaPared;
             }
             set { tbValorJuntaPared.Text = value.ToString(); }
         }
@@ -102,9 +102,9 @@ namespace AsistCeramica.Forms
         {
             get
             {
-                int juntaParedes;
-                int.TryParse(tbValorJuntaSuelo.Text, out juntaParedes);
-                return juntaParedes;
+                int juntaSuelo;
+                int.TryParse(tbValorJuntaSuelo.Text, out juntaSuelo);
+                return juntaSuelo;
             }
             set { tbValorJuntaSuelo.Text = value.ToString(); }
         }
@@ -116,16 +116,16 @@ namespace AsistCeramica.Forms
             // fails to parse and gives 0.
             get
             {
-                var rst = 0;
+                var idMuro = 0;
                 _ObjetosSeleccionados = CurrentScene.SelectionGetList();
                 if(_Muros != null)
                 {
-                    int.TryParse(_ObjetosSeleccionados, out rst);
+                    int.TryParse(_ObjetosSeleccionados, out idMuro);
                     // An id that is not one of the listed walls also gives 0, which callers read
                     // as no wall selected.
-                    if(!_Muros.Where(x => x.Id == rst).Any()) { rst = 0; }
+                    if(!_Muros.Where(x => x.Id == idMuro).Any()) { idMuro = 0; }
                 }
-                return rst;
+                return idMuro;
             }
         }
 
@@ -292,7 +292,6 @@ namespace AsistCeramica.Forms
             CalculosCeramicaEspecial.RealizarCorrecciones = cbCorreccines.Checked;
 
             //Volvemos a generar listado ceramica con los valores finales después de aplicar correciones
-            _Muros = null;
             _Muros = new ListaMuros(CurrentAppli);
 
             Carga(); //Cargamos los valores en los datagridviews
@@ -300,9 +299,9 @@ namespace AsistCeramica.Forms
 
         private void opcionesToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            frmConfiguracion frmConfiguracionN = new frmConfiguracion();
+            frmConfiguracion frmConfiguracion = new frmConfiguracion();
 
-            frmConfiguracionN.ShowDialog();
+            frmConfiguracion.ShowDialog();
             Carga();
             CargaSeccionPrecios();
         }
@@ -325,7 +324,7 @@ namespace AsistCeramica.Forms
             {
 
 
-                frmAcabadoJunta frmAcabadoJunta = new frmAcabadoJunta(0, (_ListaCeramicaParedesFiltradaPorId.Count > 0));
+                frmAcabadoJunta frmAcabadoJunta = new frmAcabadoJunta(frmAcabadoJunta.MODO_PARED, (ListaCeramicaParedesFiltradaPorId.Count > 0));
 
                 if(frmAcabadoJunta.ShowDialog() == DialogResult.OK)
                 {
@@ -339,8 +338,7 @@ namespace AsistCeramica.Forms
         {
             if(_Suelo.ListaCeramica.Count > 0)
             {
-                // The first argument is 1 for floor and 0 for walls.
-                frmAcabadoJunta frmAcabadoJunta = new frmAcabadoJunta(1, (_ListaCeramicaSueloFiltradaPorId.Count > 0));
+                frmAcabadoJunta frmAcabadoJunta = new frmAcabadoJunta(frmAcabadoJunta.MODO_SUELO, (ListaCeramicaSueloFiltradaPorId.Count > 0));
 
                 if(frmAcabadoJunta.ShowDialog() == DialogResult.OK)
                 {
@@ -413,7 +411,7 @@ namespace AsistCeramica.Forms
         private void cbTipoDescuento_SelectedIndexChanged(object sender, EventArgs e)
         {
             // The discount type is saved to the scene and prices are recalculated at once.
-            CurrentScene.SceneSetCustomInfo(cbTipoDescuento.SelectedItem.ToString(), "FRM_TIPO_DESCUENTO");
+            CurrentScene.SceneSetCustomInfo(cbTipoDescuento.SelectedItem.ToString(), Constantes.FRM_TIPO_DESCUENTO);
             CargaSeccionPrecios();
         }
 
@@ -421,7 +419,7 @@ namespace AsistCeramica.Forms
         {
             // The discount value is saved on leaving the box, so typing alone does not change the
             // prices.
-            CurrentScene.SceneSetCustomInfo(tbDescuento.Text, "FRM_VALOR_DESCUENTO");
+            CurrentScene.SceneSetCustomInfo(tbDescuento.Text, Constantes.FRM_VALOR_DESCUENTO);
             CargaSeccionPrecios();
         }
 
@@ -437,7 +435,7 @@ namespace AsistCeramica.Forms
 
         private void lTitulo_DoubleClick(object sender, EventArgs e)
         {
-            proveedorToolStripMenuItem_Click_1(null, null);
+            MostrarInformacionPrecios();
         }
 
         private void lDocumentacion_Click(object sender, EventArgs e)
@@ -450,12 +448,12 @@ namespace AsistCeramica.Forms
             lDocumentacion_Click(null, null);
         }
 
-        void proveedorToolStripMenuItem_Click_1(object sender, EventArgs e)
+        void MostrarInformacionPrecios()
         {
             // Wall and floor tiles are joined into one list for the price information window.
-            List<Ceramica> _Ceramicas = _Muros.ListaCeramicaPorRefNombre.ToList();
-            _Ceramicas.AddRange(_Suelo.ListaCeramicaPorRefNombre.ToList());
-            var frmInformacionPrecios = new frmInformacionPrecios(CurrentAppli, _Ceramicas, _IvaDisenyo);
+            List<Ceramica> ceramicas = _Muros.ListaCeramicaPorRefNombre.ToList();
+            ceramicas.AddRange(_Suelo.ListaCeramicaPorRefNombre.ToList());
+            var frmInformacionPrecios = new frmInformacionPrecios(CurrentAppli, ceramicas, _IvaDisenyo);
             frmInformacionPrecios.ShowDialog();
         }
         #endregion EVENTOS BOTONES
@@ -491,7 +489,7 @@ namespace AsistCeramica.Forms
             CargaValoresJunta();
 
             // Notes are read back from the same scene key written by GuardaVariablesFormulario.
-            tbObservaciones.Text = PluginUtils.GetCustomInfoEscenaString("FRM_OBSERVACIONES");
+            tbObservaciones.Text = PluginUtils.GetCustomInfoEscenaString(Constantes.FRM_OBSERVACIONES);
 
             //Seleccionamos el muro correspondiente
             var idMuro = IdMuroSeleccionado;
@@ -507,19 +505,19 @@ namespace AsistCeramica.Forms
 
         private void CargaSeccionPrecios()
         {
-            List<Ceramica> _Ceramicas = _Muros.ListaCeramicaPorRefNombre.ToList();
-            _Ceramicas.AddRange(_Suelo.ListaCeramicaPorRefNombre.ToList());
+            List<Ceramica> ceramicas = _Muros.ListaCeramicaPorRefNombre.ToList();
+            ceramicas.AddRange(_Suelo.ListaCeramicaPorRefNombre.ToList());
 
             // The discount type and value are read back from the scene's custom info, so the combo
             // and text box show what the scene stored, not what was last typed.
-            var selectedItem = CurrentScene.SceneGetCustomInfo("FRM_TIPO_DESCUENTO");
-            var valorDescuento = PluginUtils.GetCustomInfoEscenaDouble("FRM_VALOR_DESCUENTO");
+            var tipoDescuento = CurrentScene.SceneGetCustomInfo(Constantes.FRM_TIPO_DESCUENTO);
+            var valorDescuento = PluginUtils.GetCustomInfoEscenaDouble(Constantes.FRM_VALOR_DESCUENTO);
 
-            if(!String.IsNullOrEmpty(selectedItem))
+            if(!String.IsNullOrEmpty(tipoDescuento))
             {
                 // IndexOf returns -1 when the stored text is neither "%" nor "Eur.", and indexing
                 // Items with -1 throws.
-                cbTipoDescuento.SelectedItem = cbTipoDescuento.Items[cbTipoDescuento.Items.IndexOf(selectedItem)];
+                cbTipoDescuento.SelectedItem = cbTipoDescuento.Items[cbTipoDescuento.Items.IndexOf(tipoDescuento)];
             }
             else
             {
@@ -529,15 +527,15 @@ namespace AsistCeramica.Forms
             }
             tbDescuento.Text = valorDescuento.ToString();
 
-            selectedItem = cbTipoDescuento.SelectedItem.ToString();
+            tipoDescuento = cbTipoDescuento.SelectedItem.ToString();
 
-            switch(selectedItem)
+            switch(tipoDescuento)
             {
-                case "%":
+                case Constantes.TIPO_DESCUENTO_PORCENTAJE:
                     lPorcentajeEurosDescuento.Text = "%";
                     break;
 
-                case "Eur.":
+                case Constantes.TIPO_DESCUENTO_EUROS:
                     lPorcentajeEurosDescuento.Text = "€";
                     break;
 
@@ -547,7 +545,7 @@ namespace AsistCeramica.Forms
 
             // Prices are rebuilt from the walls and floor lists on every call, so changes to
             // ignored references or finishes show here after Carga.
-            _Precios = new ListaCeramicaPrecio(_Ceramicas, CurrentScene);
+            _Precios = new ListaCeramicaPrecio(ceramicas, CurrentScene);
 
             double precioParedes = _Precios.PrecioParedes;
             double precioParedesConIVA = _Precios.PrecioParedesConIVA;
@@ -567,13 +565,13 @@ namespace AsistCeramica.Forms
             var precioSinDescuento = precioParedesConIVA + precioSueloConIVA;
             var precioConDescuento = 0.0;
 
-            if(selectedItem == "Eur.")
+            if(tipoDescuento == Constantes.TIPO_DESCUENTO_EUROS)
             {
                 // A fixed discount in euros is kept as a negative amount and added once to the
                 // total, not split over walls and floor, e.g. 200 + 100 - 15 gives 285.
                 precioConDescuento = - valorDescuento;
             }
-            else if(selectedItem == "%")
+            else if(tipoDescuento == Constantes.TIPO_DESCUENTO_PORCENTAJE)
             {
                 // A percentage discount is applied to each subtotal with VAT separately, e.g. 200
                 // walls and 100 floor at 10 % give 180 and 90, so the total is 270.
@@ -629,16 +627,16 @@ namespace AsistCeramica.Forms
             // last wall that has tiles.
             if(JuntaPared == 0)
             {
-                Muro muroSeleccionado = null;
+                Muro ultimoMuroConCeramica = null;
                 if(_Muros != null)
                     foreach(Muro m in _Muros)
                     {
                         if(m.ListaCeramica.Count > 0)
-                            muroSeleccionado = m;
+                            ultimoMuroConCeramica = m;
                     }
-                if(muroSeleccionado != null)
+                if(ultimoMuroConCeramica != null)
                 {
-                    JuntaPared = muroSeleccionado.ListaCeramica[0].ValorJunta;
+                    JuntaPared = ultimoMuroConCeramica.ListaCeramica[0].ValorJunta;
                 }
             }
             // The floor joint is filled from its first tile only when the box holds 0 and the
@@ -654,9 +652,9 @@ namespace AsistCeramica.Forms
         {
             // The joint values and notes are stored in the scene on closing so the next opening of
             // the form can read them back.
-            CurrentScene.SceneSetCustomInfo(JuntaPared.ToString(), "JUNTA_PARED");
-            CurrentScene.SceneSetCustomInfo(JuntaSuelo.ToString(), "JUNTA_SUELO");
-            CurrentScene.SceneSetCustomInfo(tbObservaciones.Text, "FRM_OBSERVACIONES");
+            CurrentScene.SceneSetCustomInfo(JuntaPared.ToString(), Constantes.JUNTA_PARED);
+            CurrentScene.SceneSetCustomInfo(JuntaSuelo.ToString(), Constantes.JUNTA_SUELO);
+            CurrentScene.SceneSetCustomInfo(tbObservaciones.Text, Constantes.FRM_OBSERVACIONES);
         }
 
         /// <summary>
@@ -727,7 +725,7 @@ namespace AsistCeramica.Forms
         {
             //Modifica el valor de las junta en las medidas DM (-1) de la escena.
             var junta = JuntaPared;
-            var ceramicasSeleccionada = _ListaCeramicaParedesFiltradaPorId;
+            var ceramicasSeleccionada = ListaCeramicaParedesFiltradaPorId;
             // The dialog result starts as OK so the change goes ahead without asking when there is
             // no selection or the user chose not to be asked again.
             DialogResult dialogResult = DialogResult.OK;
@@ -735,9 +733,9 @@ namespace AsistCeramica.Forms
             bool noMostrar;
             // "Do not show again" and the chosen option are read from the scene, so a choice made
             // once is reused later without the dialog.
-            bool.TryParse(CurrentScene.SceneGetCustomInfo("FRM_CONFIRMACIONES_NOMOSTRAR"), out noMostrar);
+            bool.TryParse(CurrentScene.SceneGetCustomInfo(Constantes.FRM_CONFIRMACIONES_NOMOSTRAR), out noMostrar);
             var opcSeleccionada = 0;
-            int.TryParse(CurrentScene.SceneGetCustomInfo("FRM_CONFIRMACIONES_OPCION_SELECCIONADA"), out opcSeleccionada);
+            int.TryParse(CurrentScene.SceneGetCustomInfo(Constantes.FRM_CONFIRMACIONES_OPCION_SELECCIONADA), out opcSeleccionada);
             if(ceramicasSeleccionada.Count > 0 && !noMostrar)
             {
                 frmConfirmaciones = new frmConfirmaciones(CurrentScene);
@@ -756,13 +754,12 @@ namespace AsistCeramica.Forms
                         // all joints changed by this run.
                         CurrentScene.EditAddUndoState(CameraMode.PERSPECTIVE);
 
-                        var rst = true;
+                        var resultado = true;
                         var errorInd = 0;
-                        var i = 0;
                         var ceramicas = _Muros.ListaCeramicaTotal.ToList();
                         // Option 1 limits the change to the selected tiles; otherwise, or with no
                         // selection, every wall tile is changed.
-                        if((frmConfirmaciones != null ? frmConfirmaciones.OpcionSeleccionada : opcSeleccionada) == 1)
+                        if((frmConfirmaciones != null ? frmConfirmaciones.OpcionSeleccionada : opcSeleccionada) == frmConfirmaciones.SELECCIONADOS)
                         {
                             if(ceramicasSeleccionada.Count > 0)
                             {
@@ -774,27 +771,26 @@ namespace AsistCeramica.Forms
                             // Ignored tiles are skipped and keep their joint.
                             if(!c.IgnorarCeramica)
                             {
-                                rst = c.CambiarJunta(junta);
+                                resultado = c.CambiarJunta(junta);
                                 // The loop stops at the first tile whose joint could not be
                                 // changed; tiles before it keep the new value.
-                                if(!rst)
+                                if(!resultado)
                                     break;
                             }
                             // errorInd counts every tile passed, ignored ones too, so on a failure
                             // it points at the failing tile.
                             errorInd++;
-                            if(!rst)
+                            if(!resultado)
                                 break;
                         }
-                        i++;
 
                         // The applied value is written back so the text box shows the number that
                         // was used.
                         JuntaPared = junta;
 
-                        // rst starts as true, so an empty list or one with only ignored tiles
+                        // resultado starts as true, so an empty list or one with only ignored tiles
                         // reports success, as on the floor.
-                        if(rst)
+                        if(resultado)
                         {
                             MessageBox.Show("Juntas de la escena modificadas correctamente.",
                                 "Proceso finalizado.",
@@ -838,12 +834,12 @@ namespace AsistCeramica.Forms
             //Modifica el valor de las juntas en las medidas DM (-1) de la escena.
             var junta = JuntaSuelo;
             frmConfirmaciones frmConfirmaciones = null;
-            var ceramicasSeleccionada = _ListaCeramicaSueloFiltradaPorId;
+            var ceramicasSeleccionada = ListaCeramicaSueloFiltradaPorId;
             DialogResult dialogResult = DialogResult.OK;
             bool noMostrar;
-            bool.TryParse(CurrentScene.SceneGetCustomInfo("FRM_CONFIRMACIONES_NOMOSTRAR"), out noMostrar);
+            bool.TryParse(CurrentScene.SceneGetCustomInfo(Constantes.FRM_CONFIRMACIONES_NOMOSTRAR), out noMostrar);
             var opcSeleccionada = 0;
-            int.TryParse(CurrentScene.SceneGetCustomInfo("FRM_CONFIRMACIONES_OPCION_SELECCIONADA"), out opcSeleccionada);
+            int.TryParse(CurrentScene.SceneGetCustomInfo(Constantes.FRM_CONFIRMACIONES_OPCION_SELECCIONADA), out opcSeleccionada);
             if(ceramicasSeleccionada.Count > 0 && !noMostrar)
             {
                 frmConfirmaciones = new frmConfirmaciones(CurrentScene);
@@ -869,7 +865,7 @@ namespace AsistCeramica.Forms
                     // By default every floor tile is changed; option 1 with a selection narrows it
                     // to the selected tiles.
                     var ceramicas = _Suelo.ListaCeramica.ToList();
-                    if((frmConfirmaciones != null ? frmConfirmaciones.OpcionSeleccionada : opcSeleccionada) == 1)
+                    if((frmConfirmaciones != null ? frmConfirmaciones.OpcionSeleccionada : opcSeleccionada) == frmConfirmaciones.SELECCIONADOS)
                     {
                         if(ceramicasSeleccionada.Count > 0)
                         {
@@ -947,16 +943,16 @@ namespace AsistCeramica.Forms
                 // scene.
                 case "Ninguno":
                 case "Selección":
-                    ceramicasSeleccionadas = _ListaCeramicaParedesFiltradaPorId;
+                    ceramicasSeleccionadas = ListaCeramicaParedesFiltradaPorId;
                     break;
 
                 case "Identicos":
                     ceramicasSeleccionadas = new List<Ceramica>();
                     foreach(var c in ceramicas)
                     {
-                        // Only tiles whose material info equals the fixed string built from 24 are
+                        // Only tiles whose material info equals the fixed string "24" are
                         // taken.
-                        if(CurrentScene.ObjectGetInfo(c.Id, SceneEnum.ObjectInfo.MATERIAL) == (24).ToString())  //Accedemos a los elementos con el mismo material.
+                        if(CurrentScene.ObjectGetInfo(c.Id, SceneEnum.ObjectInfo.MATERIAL) == "24")  //Accedemos a los elementos con el mismo material.
                             ceramicasSeleccionadas.Add(c);
                     }
                     break;
@@ -983,7 +979,6 @@ namespace AsistCeramica.Forms
             if(tipoSeleccion == "Identicos")
             {
                 ceramicasSeleccionadas.Clear();
-                ceramicasSeleccionadas = null;
             }
 
             //Actualizamos la visualización
@@ -1013,14 +1008,14 @@ namespace AsistCeramica.Forms
             {
                 case "Ninguno":
                 case "Selección":
-                    ceramicasSeleccionadas = _ListaCeramicaSueloFiltradaPorId;
+                    ceramicasSeleccionadas = ListaCeramicaSueloFiltradaPorId;
                     break;
 
                 case "Identicos":
                     ceramicasSeleccionadas = new List<Ceramica>();
                     foreach(var c in ceramicas)
                     {
-                        if(CurrentScene.ObjectGetInfo(c.Id, SceneEnum.ObjectInfo.MATERIAL) == (24).ToString())  //Accedemos a los elementos con el mismo material.
+                        if(CurrentScene.ObjectGetInfo(c.Id, SceneEnum.ObjectInfo.MATERIAL) == "24")  //Accedemos a los elementos con el mismo material.
                             ceramicasSeleccionadas.Add(c);
                     }
                     break;
@@ -1043,7 +1038,6 @@ namespace AsistCeramica.Forms
             if(tipoSeleccion == "Identicos")
             {
                 ceramicasSeleccionadas.Clear();
-                ceramicasSeleccionadas = null;
             }
 
             //Actualizamos la visualización
@@ -1183,7 +1177,6 @@ namespace AsistCeramica.Forms
             if(File.Exists(nombreArchivo))
                 File.Delete(nombreArchivo);
             xdoc.Save(nombreArchivo);
-            xdoc = null;
         }
 
         ///<summary>Realiza la selección automática del último azulejo de cerámica para poner en la escena nuevamente el gizmo</summary>
@@ -1191,9 +1184,9 @@ namespace AsistCeramica.Forms
         {
             // The last tile of the wall is selected only when none of the wall tiles is already
             // selected.
-            if(_ListaCeramicaParedesFiltradaPorId.Count == 0)
+            if(ListaCeramicaParedesFiltradaPorId.Count == 0)
             {
-                var objetosSeleccionados = CurrentScene.SelectionGetList();
+                CurrentScene.SelectionGetList();
 
                 var idUltimaCeramicaSeleccion = _Muros[cbMuro.SelectedIndex].ListaCeramica.Last().Id;
 
@@ -1206,11 +1199,11 @@ namespace AsistCeramica.Forms
         ///<summary>Realiza la selección automática del último azulejo de cerámica para poner en la escena nuevamente el gizmo</summary>
         private void SeleccionAutomaticaCeramicaSuelo()
         {
-            var objetosSeleccionados = CurrentScene.SelectionGetList();
+            CurrentScene.SelectionGetList();
 
             // The last floor tile is selected only when none of the floor tiles is selected; Last
             // throws if the floor has no tiles.
-            if(_ListaCeramicaSueloFiltradaPorId.Count == 0)
+            if(ListaCeramicaSueloFiltradaPorId.Count == 0)
             {
                 var idUltimaCeramicaSeleccion = _Suelo.ListaCeramica.Last().Id;
 
@@ -1224,7 +1217,7 @@ namespace AsistCeramica.Forms
         ///<param name="presupuestoPedido">0=Pedido; 1=Presupuesto</param>>
         private void ConfigurarLogotipos(int presupuestoPedido)
         {
-            var nombreFicheroDefecto = string.Empty;
+            var preguntaOtroLogo = string.Empty;
             var rutaFicheroDefecto = string.Empty;
             var rutaFicheroGuardarConfig = string.Empty;
 
@@ -1241,18 +1234,16 @@ namespace AsistCeramica.Forms
                 case 0:
                     outFile.FileName = "ImagenLogoPedido";
                     rutaFicheroDefecto = Configuracion.ImagenLogoPedido;
-                    nombreFicheroDefecto = "¿Deseas guardar este logotiopo también para el presupuesto?";
+                    preguntaOtroLogo = "¿Deseas guardar este logotiopo también para el presupuesto?";
                     break;
                 case 1:
                     outFile.FileName = "ImagenLogoPresupuesto";
                     rutaFicheroDefecto = Configuracion.ImagenLogoPresupuesto;
-                    nombreFicheroDefecto = "¿Deseas guardar este logotiopo también para el pedido?";
+                    preguntaOtroLogo = "¿Deseas guardar este logotiopo también para el pedido?";
                     break;
             }
             if(outFile.ShowDialog() == DialogResult.OK)
             {
-                var asignarOtro = false;
-
                 switch(presupuestoPedido)
                 {
                     case 0:
@@ -1269,8 +1260,8 @@ namespace AsistCeramica.Forms
 
                 // The offer to reuse the logo is made only while one of the two logos has no file
                 // name.
-                asignarOtro = string.IsNullOrEmpty(Configuracion.ImagenLogoPresupuesto);
-                var asignarOtro2 = string.IsNullOrEmpty(Configuracion.ImagenLogoPedido);
+                var sinLogoPresupuesto = string.IsNullOrEmpty(Configuracion.ImagenLogoPresupuesto);
+                var sinLogoPedido = string.IsNullOrEmpty(Configuracion.ImagenLogoPedido);
 
                 // Old files are deleted first because File.Copy fails when the target exists.
                 if(File.Exists(rutaFicheroDefecto))
@@ -1281,7 +1272,7 @@ namespace AsistCeramica.Forms
 
                 // Only Yes assigns the logo to the other document; No and Cancel leave it as it
                 // is.
-                if((asignarOtro || asignarOtro2) && MessageBox.Show(nombreFicheroDefecto, "¡Atención!", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question) == DialogResult.Yes)
+                if((sinLogoPresupuesto || sinLogoPedido) && MessageBox.Show(preguntaOtroLogo, "¡Atención!", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
                     if(presupuestoPedido == 1)
                     {
@@ -1356,7 +1347,6 @@ namespace AsistCeramica.Forms
                     MenuItem menuItemRef = menuItem.MenuItems.Add("Por referencia");
                     MenuItem menuItemFinish = menuItem.MenuItems.Add("Por acabado");
 
-                    List<Ceramica> ceramicas = (List<Ceramica>)dgvDataGridView.DataSource;
                     DataGridViewRow dgvr = dgvDataGridView.Rows[rowIndex];
                     // Cells 0 and 2 are the reference and height columns, in the order they were
                     // added.
@@ -1420,11 +1410,6 @@ namespace AsistCeramica.Forms
         ///<summary>Evento click del ToolStripMenu de la fila seleccionada</summary>
         private void ignorarReferenciaToolStripMenuItem_Click(object sender, ToolStripItemClickedEventArgs e)
         {
-            ContextMenu context = new ContextMenu();
-            MenuItem menuItem = context.MenuItems.Add("Dejar de ignorar cerámica");
-            MenuItem menuItemRef = menuItem.MenuItems.Add("Por referencia");
-            MenuItem menuItemFinish = menuItem.MenuItems.Add("Por acabado");
-            ContextMenuStrip csender = (ContextMenuStrip)sender;
             // The reference is checked before the finish, so with both set only the reference is
             // ignored.
             if(!string.IsNullOrEmpty(_SelectedRef))
@@ -1439,9 +1424,9 @@ namespace AsistCeramica.Forms
             }
             else
             {
-                var textD = e.ClickedItem.Text;
-                Configuracion.ReferenciasIgnoradas.RemoveAt(Configuracion.ReferenciasIgnoradas.IndexOf(textD));
-                Configuracion.ReferenciasIgnoradas.RemoveAt(Configuracion.AcabadosIgnorados.IndexOf(textD));
+                var textoItem = e.ClickedItem.Text;
+                Configuracion.ReferenciasIgnoradas.RemoveAt(Configuracion.ReferenciasIgnoradas.IndexOf(textoItem));
+                Configuracion.ReferenciasIgnoradas.RemoveAt(Configuracion.AcabadosIgnorados.IndexOf(textoItem));
                 Carga();
             }
 
@@ -1470,17 +1455,12 @@ namespace AsistCeramica.Forms
             }
             else
             {
-                ContextMenu context = new ContextMenu();
-                MenuItem menuItemMaster = context.MenuItems.Add("Dejar de ignorar cerámica");
-                MenuItem menuItemRef = menuItemMaster.MenuItems.Add("Por referencia");
-                MenuItem menuItemFinish = menuItemMaster.MenuItems.Add("Por acabado");
-
-                var textD = menuItem.Text;
+                var textoItem = menuItem.Text;
                 if(Configuracion.ReferenciasIgnoradas.Count > 0)
                 {
                     // A value is removed only when found; it is looked for in both lists since a
                     // reference and a finish may share the same text.
-                    int index = Configuracion.ReferenciasIgnoradas.IndexOf(textD);
+                    int index = Configuracion.ReferenciasIgnoradas.IndexOf(textoItem);
                     if(index >= 0)
                     {
                         Configuracion.ReferenciasIgnoradas.RemoveAt(index);
@@ -1488,7 +1468,7 @@ namespace AsistCeramica.Forms
                 }
                 if(Configuracion.AcabadosIgnorados.Count > 0)
                 {
-                    int index = Configuracion.AcabadosIgnorados.IndexOf(textD);
+                    int index = Configuracion.AcabadosIgnorados.IndexOf(textoItem);
                     if(index >= 0)
                     {
                         Configuracion.AcabadosIgnorados.RemoveAt(index);

@@ -128,7 +128,7 @@ namespace AsistCeramica
 
         private void TestImagenes()
         {
-            PluginUtils.ExportViewsKD(HEIGHT_IMAGE, 600);
+            PluginUtils.ExportViewsKD(800, 600);
         }
         
 

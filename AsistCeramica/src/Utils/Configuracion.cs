@@ -440,9 +440,7 @@ namespace AsistCeramica.Utils
         public static System.Data.DataTable ConfigToDataTable()
         {
             System.Data.DataTable dt = new System.Data.DataTable() { Columns = { "Variable", "Valor" } };
-            System.Data.DataRow dr = null;
-
-            dr = dt.NewRow();
+            System.Data.DataRow dr = dt.NewRow();
             dr["Variable"] = "IncrementoPorcentaje";
             dr["Valor"] = _IncrementoPorcentaje;
             dt.Rows.Add(dr);
@@ -462,14 +460,14 @@ namespace AsistCeramica.Utils
             // Tratamiento de los datos recibidos
 
             // IncrementoPorcentaje
-            string IncrementoPorcentaje = tb.Rows[0]["Valor"].ToString();
+            string incrementoPorcentaje = tb.Rows[0]["Valor"].ToString();
 
-            double varAux = 0;
+            double valor = 0;
 
             // An invalid number aborts the whole save and keeps the previous value.
-            if (!Double.TryParse(IncrementoPorcentaje, out varAux))
+            if (!Double.TryParse(incrementoPorcentaje, out valor))
             {
-                MessageBox.Show("Configuración no válida para IncrementoPorcentaje. Valor proporcionado: " + IncrementoPorcentaje + ". No se guardara la configuración", "Atención", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show("Configuración no válida para IncrementoPorcentaje. Valor proporcionado: " + incrementoPorcentaje + ". No se guardara la configuración", "Atención", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 bOk = false;
             }
 
@@ -480,7 +478,7 @@ namespace AsistCeramica.Utils
                     LeerConfig();
                 }
 
-                _IncrementoPorcentaje = IncrementoPorcentaje;
+                _IncrementoPorcentaje = incrementoPorcentaje;
 
                 GuardarConfig();
             }

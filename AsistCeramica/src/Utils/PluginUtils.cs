@@ -158,19 +158,17 @@ namespace AsistCeramica.Utils
 
         private static bool ExportView3D(string filename, int ImageResX, int ImageResY)
         {
-            bool ok = false;
+            int infoDrawingSurface = 0;
+            int infoDrawingOutline = 0;
+            int infoMarkingType = 0;
+            int infoDrawingOutlineThickness = 0;
 
-            int sdrs2 = 0;
-            int sdos2 = 0;
-            int smt2 = 0;
-            int sdots2 = 0;
-
-            EstablecerOpcionesVisualizacion(ref sdrs2, ref sdos2, ref smt2, ref sdots2, true);
+            EstablecerOpcionesVisualizacion(ref infoDrawingSurface, ref infoDrawingOutline, ref infoMarkingType, ref infoDrawingOutlineThickness, true);
             _Scene.ViewSetMode((ViewMode)VIEW_MODE_VECTREAL);
             // The 3D picture is exported at a fixed 800x600 with quality 90, whatever resolution
             // is passed in.
-            _Scene.FileExportImage(filename, 800, 600, "", false, 90, 3);
-            RestaurarOpcionesVisualizacion(sdrs2, sdos2, smt2, sdots2, true);
+            _Scene.FileExportImage(filename, 800, 600, "", false, 90, (int)ImageFormat.JPG);
+            RestaurarOpcionesVisualizacion(infoDrawingSurface, infoDrawingOutline, infoMarkingType, infoDrawingOutlineThickness, true);
 
             // The rotated picture is saved over the exported file. A failed save is ignored, so
             // the unrotated export stays on disk.
@@ -182,7 +180,7 @@ namespace AsistCeramica.Utils
             catch { }
             img.Dispose();
 
-            return ok;
+            return false;
         }
 
         public static bool ExportViewMuros(int ImageResX, int ImageResY)
@@ -193,14 +191,14 @@ namespace AsistCeramica.Utils
             int num_imagenes = 0;
             // Saves the user's selection because each ObjectSelect below replaces it. The saved
             // selection is restored after the loop.
-            string deseleccionados = _Scene.SelectionGetList();
+            string seleccion = _Scene.SelectionGetList();
 
             for (int i = 0; i < num_objetos; i++)
             {
-                int idImagen = _Scene.SceneGetObjectId(i);
+                int idObj = _Scene.SceneGetObjectId(i);
 
                 int type;
-                int.TryParse(_Scene.ObjectGetInfo(idImagen, (ObjectInfo)OBJECT_INFO_TYPE), out type);
+                int.TryParse(_Scene.ObjectGetInfo(idObj, (ObjectInfo)OBJECT_INFO_TYPE), out type);
 
                 // Walls and elevation symbols both produce a picture. The pictures are numbered
                 // from 1 in scene order, so Muro{n} does not match the object's id.
@@ -208,30 +206,28 @@ namespace AsistCeramica.Utils
                 {
                     // The elevation view is built from the selected object, so it is selected
                     // alone before the export.
-                    _Scene.ObjectSelect(idImagen, false);
-                    ExportViewMuro(idImagen, string.Format(Configuracion.PathTexturasAsistente + "Muro{0}.jpg", (++num_imagenes).ToString()), 800, 600);
+                    _Scene.ObjectSelect(idObj, false);
+                    ExportViewMuro(idObj, string.Format(Configuracion.PathTexturasAsistente + "Muro{0}.jpg", (++num_imagenes).ToString()), 800, 600);
                 }
             }
 
             // Restauramos la selección
-            _Scene.SelectionSetList(deseleccionados);
+            _Scene.SelectionSetList(seleccion);
 
             return true;
         }
 
         private static bool ExportViewMuro(int idMuro, string filename, int ImageResX, int ImageResY)
         {
-            bool ok = false;
+            int infoDrawingSurface = 0;
+            int infoDrawingOutline = 0;
+            int infoMarkingType = 0;
+            int infoDrawingOutlineThickness = 0;
 
-            int sdrs2 = 0;
-            int sdos2 = 0;
-            int smt2 = 0;
-            int sdots2 = 0;
-
-            EstablecerOpcionesVisualizacion(ref sdrs2, ref sdos2, ref smt2, ref sdots2);
+            EstablecerOpcionesVisualizacion(ref infoDrawingSurface, ref infoDrawingOutline, ref infoMarkingType, ref infoDrawingOutlineThickness);
             _Scene.ViewSetMode((ViewMode)VIEW_MODE_VECTELEVATION);
-            _Scene.FileExportImage(filename, 800, 600, "", false, 90, 3);
-            RestaurarOpcionesVisualizacion(sdrs2, sdos2, smt2, sdots2);
+            _Scene.FileExportImage(filename, 800, 600, "", false, 90, (int)ImageFormat.JPG);
+            RestaurarOpcionesVisualizacion(infoDrawingSurface, infoDrawingOutline, infoMarkingType, infoDrawingOutlineThickness);
 
             System.Drawing.Image img = RotateImage(filename);
             try
@@ -241,7 +237,7 @@ namespace AsistCeramica.Utils
             catch { }
             img.Dispose();
 
-            return ok;
+            return false;
         }
 
         public static bool ExportViewEncimeras(string filename, int ImageResX, int ImageResY)
@@ -316,17 +312,17 @@ namespace AsistCeramica.Utils
 
             // Reads the current 2D drawing settings so they can be written back after the export.
             // Any setting changed here must also be restored further down.
-            int infosdd;
-            int.TryParse(_Scene.SceneGetInfo((SceneInfo)SCENE_INFO_DRAWING_SURFACE_2D), out infosdd);
+            int infoDrawingSurface;
+            int.TryParse(_Scene.SceneGetInfo((SceneInfo)SCENE_INFO_DRAWING_SURFACE_2D), out infoDrawingSurface);
 
-            int infosdols;
-            int.TryParse(_Scene.SceneGetInfo((SceneInfo)SCENE_INFO_DRAWING_OUTLINE_2D), out infosdols);
+            int infoDrawingOutline;
+            int.TryParse(_Scene.SceneGetInfo((SceneInfo)SCENE_INFO_DRAWING_OUTLINE_2D), out infoDrawingOutline);
 
-            int infomts;
-            int.TryParse(_Scene.SceneGetInfo((SceneInfo)SCENE_INFO_MARKING_TYPE), out infomts);
+            int infoMarkingType;
+            int.TryParse(_Scene.SceneGetInfo((SceneInfo)SCENE_INFO_MARKING_TYPE), out infoMarkingType);
 
-            int infosdolt;
-            int.TryParse(_Scene.SceneGetInfo((SceneInfo)SCENE_INFO_DRAWING_OUTLINE_THICKNESS_2D), out infosdolt);
+            int infoDrawingOutlineThickness;
+            int.TryParse(_Scene.SceneGetInfo((SceneInfo)SCENE_INFO_DRAWING_OUTLINE_THICKNESS_2D), out infoDrawingOutlineThickness);
 
             _Scene.SceneSetInfo("0", (SceneInfo)SCENE_INFO_DRAWING_SURFACE_2D);
             _Scene.SceneSetInfo("0", (SceneInfo)SCENE_INFO_DRAWING_OUTLINE_2D);
@@ -376,7 +372,7 @@ namespace AsistCeramica.Utils
 
             _Scene.ZoomAdjusted();
 
-            _Scene.FileExportImage(filename, ImageResX, ImageResY, "", false, 100, 3);
+            _Scene.FileExportImage(filename, ImageResX, ImageResY, "", false, 100, (int)ImageFormat.JPG);
 
             _Scene.SelectionShow();
             foreach (int tmp in cotas)
@@ -397,10 +393,10 @@ namespace AsistCeramica.Utils
             _Scene.ZoomAdjusted();
 
             // Writes back the 2D drawing settings saved before the export.
-            _Scene.SceneSetInfo(infosdd.ToString(), (SceneInfo)SCENE_INFO_DRAWING_SURFACE_2D);
-            _Scene.SceneSetInfo(infosdols.ToString(), (SceneInfo)SCENE_INFO_DRAWING_OUTLINE_2D);
-            _Scene.SceneSetInfo(infomts.ToString(), (SceneInfo)SCENE_INFO_MARKING_TYPE);
-            _Scene.SceneSetInfo(infosdolt.ToString(), (SceneInfo)SCENE_INFO_DRAWING_OUTLINE_THICKNESS_2D);
+            _Scene.SceneSetInfo(infoDrawingSurface.ToString(), (SceneInfo)SCENE_INFO_DRAWING_SURFACE_2D);
+            _Scene.SceneSetInfo(infoDrawingOutline.ToString(), (SceneInfo)SCENE_INFO_DRAWING_OUTLINE_2D);
+            _Scene.SceneSetInfo(infoMarkingType.ToString(), (SceneInfo)SCENE_INFO_MARKING_TYPE);
+            _Scene.SceneSetInfo(infoDrawingOutlineThickness.ToString(), (SceneInfo)SCENE_INFO_DRAWING_OUTLINE_THICKNESS_2D);
 
 
             _Scene.SelectionShow();
@@ -410,8 +406,8 @@ namespace AsistCeramica.Utils
             // Any dimension that is not in the list taken before SelectionDimension was created by
             // that call, so it is selected and deleted. The first match replaces the selection and
             // each later one is added to it.
-            bool isShowingDimension = false;
-            bool noCotas = true;
+            bool hayCotasNuevas = false;
+            bool primera = true;
             // Comprobamos si en el plano hay alguna dimensión que no estaba en la lista de cotas
             for (int i = 0; i < num_objetos; i++)
             {
@@ -427,9 +423,9 @@ namespace AsistCeramica.Utils
                     case OBJECT_TYPE_RADIUSDIMENSION:
                         if (!cotas.Contains(id))
                         {
-                            _Scene.ObjectSelect(id, !noCotas);
-                            noCotas = false;
-                            isShowingDimension = true;
+                            _Scene.ObjectSelect(id, !primera);
+                            primera = false;
+                            hayCotasNuevas = true;
                         }
                         break;
                     default:
@@ -439,7 +435,7 @@ namespace AsistCeramica.Utils
 
             // EditDelete only runs when at least one dimension was selected, so the user's own
             // objects are never deleted by an empty selection.
-            if (isShowingDimension)
+            if (hayCotasNuevas)
                 _Scene.EditDelete();
 
             RestaurarOpcionesVisualizacionMuros(encimeras, guardarTextura);
@@ -505,15 +501,15 @@ namespace AsistCeramica.Utils
 
 
 
-        private static void EstablecerOpcionesVisualizacion(ref int infoDrawingSurgace2D, ref int infoDrawingOutline2D, ref int infoMarkingType2D, ref int infoDrawingOutlineThickness2D, bool tresD = false)
+        private static void EstablecerOpcionesVisualizacion(ref int infoDrawingSurface2D, ref int infoDrawingOutline2D, ref int infoMarkingType2D, ref int infoDrawingOutlineThickness2D, bool tresD = false)
         {
             int drawingSurfaceInfo = SCENE_INFO_DRAWING_SURFACE_2D;
             int drawingOutlineInfo = SCENE_INFO_DRAWING_OUTLINE_2D;
             // In 3D the surface and outline settings use their own keys, but the marking type and
             // outline thickness always use the 2D keys.
-            if (tresD) { drawingSurfaceInfo = SCENE_INFO_DRAWING_SURFACE_3D; drawingOutlineInfo = 0x0D; }
+            if (tresD) { drawingSurfaceInfo = SCENE_INFO_DRAWING_SURFACE_3D; drawingOutlineInfo = SCENE_INFO_DRAWING_OUTLINE_3D; }
 
-            int.TryParse(_Scene.SceneGetInfo((SceneInfo)drawingSurfaceInfo), out infoDrawingSurgace2D);
+            int.TryParse(_Scene.SceneGetInfo((SceneInfo)drawingSurfaceInfo), out infoDrawingSurface2D);
             int.TryParse(_Scene.SceneGetInfo((SceneInfo)drawingOutlineInfo), out infoDrawingOutline2D);
             int.TryParse(_Scene.SceneGetInfo((SceneInfo)SCENE_INFO_MARKING_TYPE), out infoMarkingType2D);
             int.TryParse(_Scene.SceneGetInfo((SceneInfo)SCENE_INFO_DRAWING_OUTLINE_THICKNESS_2D), out infoDrawingOutlineThickness2D);
@@ -524,13 +520,13 @@ namespace AsistCeramica.Utils
             _Scene.SceneSetInfo("4", (SceneInfo)SCENE_INFO_DRAWING_OUTLINE_THICKNESS_2D);
         }
 
-        private static void RestaurarOpcionesVisualizacion(int infoDrawingSurgace2D, int infoDrawingOutline2D, int infoMarkingType2D, int infoDrawingOutlineThickness2D, bool tresD = false)
+        private static void RestaurarOpcionesVisualizacion(int infoDrawingSurface2D, int infoDrawingOutline2D, int infoMarkingType2D, int infoDrawingOutlineThickness2D, bool tresD = false)
         {
             int drawingSurfaceInfo = SCENE_INFO_DRAWING_SURFACE_2D;
             int drawingOutlineInfo = SCENE_INFO_DRAWING_OUTLINE_2D;
-            if (tresD) { drawingSurfaceInfo = 0x0a; drawingOutlineInfo = 0x0D; }
+            if (tresD) { drawingSurfaceInfo = SCENE_INFO_DRAWING_SURFACE_3D; drawingOutlineInfo = SCENE_INFO_DRAWING_OUTLINE_3D; }
 
-            _Scene.SceneSetInfo(infoDrawingSurgace2D.ToString(), (SceneInfo)drawingSurfaceInfo);
+            _Scene.SceneSetInfo(infoDrawingSurface2D.ToString(), (SceneInfo)drawingSurfaceInfo);
             _Scene.SceneSetInfo(infoDrawingOutline2D.ToString(), (SceneInfo)drawingOutlineInfo);
             _Scene.SceneSetInfo(infoMarkingType2D.ToString(), (SceneInfo)SCENE_INFO_MARKING_TYPE);
             _Scene.SceneSetInfo(infoDrawingOutlineThickness2D.ToString(), (SceneInfo)SCENE_INFO_DRAWING_OUTLINE_THICKNESS_2D);
@@ -543,10 +539,8 @@ namespace AsistCeramica.Utils
 
         private static void EstablecerOpcionesVisualizacionConAcabado(List<int> ids, ref Dictionary<int, string> guardarTextura, string acabado = "")
         {
-            foreach (int tmp in ids)
+            foreach (int id in ids)
             {
-                int id = tmp;
-
                 int type;
                 int.TryParse(_Scene.ObjectGetInfo(id, (ObjectInfo)OBJECT_INFO_TYPE), out type);
 
@@ -564,10 +558,8 @@ namespace AsistCeramica.Utils
 
         private static void RestaurarOpcionesVisualizacionMuros(List<int> ids, Dictionary<int, string> texturaGuardada)
         {
-            foreach (int tmp in ids)
+            foreach (int id in ids)
             {
-                int id = tmp;
-
                 int type;
                 int.TryParse(_Scene.ObjectGetInfo(id, (ObjectInfo)OBJECT_INFO_TYPE), out type);
 
@@ -580,13 +572,13 @@ namespace AsistCeramica.Utils
 
         public static System.Drawing.Image RotateImage(String imgPath)
         {
-            System.Drawing.Bitmap imagen1;
+            System.Drawing.Bitmap imagenRotada;
             // The picture is copied into a new Bitmap and the original is disposed when the using
             // block ends. This frees the file so the caller can save back over the same path.
             using (System.Drawing.Image imagen = System.Drawing.Image.FromFile(imgPath))
             {
-                imagen1 = new System.Drawing.Bitmap(imagen);
-                using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(imagen1))
+                imagenRotada = new System.Drawing.Bitmap(imagen);
+                using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(imagenRotada))
                 {
                     // Limpiamos el bitmap con un fondo blanco y no transparente
                     g.Clear(System.Drawing.Color.White);
@@ -597,7 +589,7 @@ namespace AsistCeramica.Utils
             }
 
             //rotar la imagen 270 grados
-            imagen1.RotateFlip(System.Drawing.RotateFlipType.Rotate270FlipNone);
+            imagenRotada.RotateFlip(System.Drawing.RotateFlipType.Rotate270FlipNone);
             try
             {
                 FileInfo fi = new FileInfo(imgPath);
@@ -609,13 +601,11 @@ namespace AsistCeramica.Utils
 
                 // The extra "_new" copy is written as well as the rotated picture returned to the
                 // caller. If this save fails, the failure is ignored.
-                imagen1.Save(nuevoNombre);
+                imagenRotada.Save(nuevoNombre);
             }
             catch { }
 
-            System.Drawing.Image img = imagen1;
-
-            return img;
+            return imagenRotada;
         }
         #endregion
     }

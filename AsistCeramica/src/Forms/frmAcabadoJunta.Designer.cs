@@ -45,7 +45,7 @@ namespace AsistCeramica.Forms
             this.bElegirColor.TabIndex = 1;
             this.bElegirColor.Text = "Más colores";
             this.bElegirColor.UseVisualStyleBackColor = true;
-            this.bElegirColor.Click += new System.EventHandler(this.button1_Click);
+            this.bElegirColor.Click += new System.EventHandler(this.bElegirColor_Click);
             // 
             // pColorSeleccionado
             // 

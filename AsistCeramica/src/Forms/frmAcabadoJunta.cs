@@ -42,7 +42,7 @@ namespace AsistCeramica.Forms
             MakeColorPalette(this, 158, 19, Color_Click);
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void bElegirColor_Click(object sender, EventArgs e)
         {
             SeleccionarColor();
         }

@@ -1,6 +1,7 @@
 using System;
 using KD.SDK;
 using System.Windows.Forms;
+using AsistCeramica.Utils;
 
 namespace AsistCeramica.Forms
 {
@@ -41,7 +42,7 @@ namespace AsistCeramica.Forms
 		#region Eventos
 			private void frmConfirmaciones_FormClosing(object sender, FormClosingEventArgs e)
 			{
-				bool res = rbOptionSelectedItems.Checked || rbAllItems.Checked;
+				bool haySeleccion = rbOptionSelectedItems.Checked || rbAllItems.Checked;
 
 				if (DialogResult == DialogResult.Cancel)
 				{
@@ -53,7 +54,7 @@ namespace AsistCeramica.Forms
 					return;
 				}
 
-				if (!res)
+				if (!haySeleccion)
 				{
 					MessageBox.Show("Has de seleccionar una de las dos opciones para poder continuar.", "Atención");
 					DialogResult = DialogResult.Cancel;
@@ -61,8 +62,8 @@ namespace AsistCeramica.Forms
 					return;
 				}
 
-				int v = rbAllItems.Checked ? TODOS : rbOptionSelectedItems.Checked ? SELECCIONADOS : SIN_SELECCION;
-				_Scene.SceneSetCustomInfo(v.ToString(), "FRM_CONFIRMACIONES_OPCION_SELECCIONADA");
+				int opcion = rbAllItems.Checked ? TODOS : rbOptionSelectedItems.Checked ? SELECCIONADOS : SIN_SELECCION;
+				_Scene.SceneSetCustomInfo(opcion.ToString(), Constantes.FRM_CONFIRMACIONES_OPCION_SELECCIONADA);
 			}
 
 			private void bGuardarCambios_Click(object sender, EventArgs e)

@@ -10,7 +10,7 @@ using AsistCeramica.Classes;
 using System.IO;
 using CrystalDecisions.Windows.Forms;
 using AsistCeramica.Utils;
-using CrystalReportEngine = CrystalDecisions.ReportAppServer.ReportDefModel;
+using ReportDefModel = CrystalDecisions.ReportAppServer.ReportDefModel;
 
 namespace AsistCeramica.Forms
 {
@@ -22,7 +22,7 @@ namespace AsistCeramica.Forms
         private string _Observaciones;
         private double _Descuento;
         private string _TipoDescuento;
-        private int _ParedesSuelo;
+        private int _NumParedesSuelo;
         private ListaMuros _Paredes;
         private Suelo _Suelo;
         
@@ -32,7 +32,7 @@ namespace AsistCeramica.Forms
             _Suelo = suelo;
             // One slot per wall plus one for the floor. For example, 4 walls give 5, or 4 without
             // a floor. paredes must not be null.
-            _ParedesSuelo = paredes.Count + (suelo != null ? 1 : 0);
+            _NumParedesSuelo = paredes.Count + (suelo != null ? 1 : 0);
 			InitializeComponent();
             // The caller's list is changed here: it takes the document type before it is stored,
             // so rows built from it later see the same type.
@@ -44,7 +44,7 @@ namespace AsistCeramica.Forms
             _Descuento = descuento;
             // Only the exact text "Eur." is turned into the euro sign. Any other discount type
             // reaches the report unchanged.
-            _TipoDescuento = tipoDescuento == "Eur." ? "€" : tipoDescuento;
+            _TipoDescuento = tipoDescuento == Constantes.TIPO_DESCUENTO_EUROS ? "€" : tipoDescuento;
 		}
 
         private void frmDocumento_Load(object sender, EventArgs e)
@@ -130,13 +130,11 @@ namespace AsistCeramica.Forms
             {
                 path = Configuracion.PathReports + documento;
 
-                int i = 0;
                 // Each CeramicaPrecio adds its own row to dtCeramicas. An empty list gives a
                 // report with no tile lines but with all parameters still set.
-                foreach (CeramicaPrecio paramCeramica in _ListaCeramica)
+                foreach (CeramicaPrecio ceramica in _ListaCeramica)
                 {
-                    paramCeramica.CeramicaPrecioRow(dtCeramicas);
-                    i++;
+                    ceramica.CeramicaPrecioRow(dtCeramicas);
                 }
 
                 ds.Tables.Add(dtCeramicas);
@@ -238,7 +236,7 @@ namespace AsistCeramica.Forms
             paramFields.Add(CrearParametro("Observaciones", observaciones));
             // This tells the report how many wall and floor images to expect, the same count as
             // the installation plan rows.
-            paramFields.Add(CrearParametro("NumParedesSuelo", _ParedesSuelo));
+            paramFields.Add(CrearParametro("NumParedesSuelo", _NumParedesSuelo));
             
         }
 
@@ -289,13 +287,9 @@ namespace AsistCeramica.Forms
             // This gives one entry per wall plus the floor when one is given. Each entry adds one
             // image row to the table.
             ListaMuroSueloRpt murosSuelos = new ListaMuroSueloRpt(_Paredes, _Suelo);
-            ListaCeramicaPrecio ceramicas = _ListaCeramica;
-            
-            int i = 0;
             foreach (MuroSueloRpt item in murosSuelos)
             {                
                 item.MuroParedRptDataRow(dtMurosImagen);
-                i++;
             }
 
             ds.Tables.Add(dtMurosImagen);
@@ -317,13 +311,9 @@ namespace AsistCeramica.Forms
         {
             DataTable dtMurosImagen = MuroSueloRpt.MurosImagenDataTable();
             ListaMuroSueloRpt murosSuelos = new ListaMuroSueloRpt(_Paredes, _Suelo);
-            ListaCeramicaPrecio ceramicas = _ListaCeramica;
-
-            int i = 0;
             foreach (MuroSueloRpt item in murosSuelos)
             {
                 item.MuroParedRptDataRow(dtMurosImagen);
-                i++;
             }
 
             DataSet ds = new DataSet();
@@ -339,21 +329,20 @@ namespace AsistCeramica.Forms
         /// </summary>
         private void AnyadirTextoImagen(ReportDocument report, Muro muro)
         {
-            CrystalDecisions.CrystalReports.Engine.ReportDocument sreport = report;
-            CrystalDecisions.ReportAppServer.ReportDefModel.Section CrystalSection = null;
-            CrystalDecisions.ReportAppServer.ClientDoc.ISCDReportClientDocument Client = sreport.ReportClientDocument;
+            ReportDefModel.Section CrystalSection = null;
+            CrystalDecisions.ReportAppServer.ClientDoc.ISCDReportClientDocument Client = report.ReportClientDocument;
 
             CrystalSection = Client.ReportDefController.ReportDefinition.ReportFooterArea.Sections[1];
-            CrystalReportEngine.TextObject CrystalTextObject = new CrystalReportEngine.TextObject();
-            CrystalReportEngine.Paragraphs CrystalParagraphs = new CrystalReportEngine.Paragraphs();
-            CrystalReportEngine.Paragraph CrystalParagraph = new CrystalReportEngine.Paragraph();
-            CrystalReportEngine.ParagraphElements CrystalParagraphElements = new CrystalReportEngine.ParagraphElements();
-            CrystalReportEngine.ParagraphTextElement CrystalTextElement = new CrystalReportEngine.ParagraphTextElement();
+            ReportDefModel.TextObject CrystalTextObject = new ReportDefModel.TextObject();
+            ReportDefModel.Paragraphs CrystalParagraphs = new ReportDefModel.Paragraphs();
+            ReportDefModel.Paragraph CrystalParagraph = new ReportDefModel.Paragraph();
+            ReportDefModel.ParagraphElements CrystalParagraphElements = new ReportDefModel.ParagraphElements();
+            ReportDefModel.ParagraphTextElement CrystalTextElement = new ReportDefModel.ParagraphTextElement();
 
             CrystalTextElement.Text = "Muro nº "+ muro.Indice;
 
-            CrystalReportEngine.FontColor CrystalFontColor = new CrystalReportEngine.FontColor();
-            CrystalReportEngine.Font ArialFont = new CrystalReportEngine.Font();
+            ReportDefModel.FontColor CrystalFontColor = new ReportDefModel.FontColor();
+            ReportDefModel.Font ArialFont = new ReportDefModel.Font();
 
             ArialFont.Bold = false;
             ArialFont.Name = "Arial";

@@ -171,7 +171,7 @@ namespace AsistCeramica.Forms
             this.Name = "frmInformacionPrecios";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Información para calculo de precios";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmConfirmaciones_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmInformacionPrecios_FormClosing);
             this.Load += new System.EventHandler(this.frmInformacionPrecios_Load);
             this.pBotones.ResumeLayout(false);
             this.pOpciones.ResumeLayout(false);

@@ -27,7 +27,7 @@ namespace AsistCeramica.Forms
         /// Lists each distinct supplier in the scene and fills the margins table with one call to
         /// RowPrecio per ceramic item.
         /// </summary>
-        public frmInformacionPrecios(KD.SDK.Appli scene, List<Ceramica> lista, double cuotaIva)
+        public frmInformacionPrecios(KD.SDK.Appli appli, List<Ceramica> lista, double cuotaIva)
         {
             InitializeComponent();
 
@@ -37,7 +37,7 @@ namespace AsistCeramica.Forms
             // back.
             this.tbCuotaDeIva.Text = cuotaIva.ToString();
 
-            _Appli = scene;
+            _Appli = appli;
 
             // Starts as Cancel so that closing without the accept button reports Cancel.
             DialogResult = System.Windows.Forms.DialogResult.Cancel;
@@ -76,7 +76,7 @@ namespace AsistCeramica.Forms
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void frmConfirmaciones_FormClosing(object sender, FormClosingEventArgs e)
+        private void frmInformacionPrecios_FormClosing(object sender, FormClosingEventArgs e)
         {
             // La imagen del botón se libera con la ventana; Load la vuelve a cargar.
             if (bGuardarCambios.Image != null)

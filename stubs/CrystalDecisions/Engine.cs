@@ -211,10 +211,6 @@ namespace CrystalDecisions.CrystalReports.Engine
         public string Text { get; set; }
     }
 
-    public class FieldObject : ReportObject
-    {
-    }
-
     public class ReportDefinition
     {
         public ReportObjects ReportObjects { get; } = new ReportObjects();

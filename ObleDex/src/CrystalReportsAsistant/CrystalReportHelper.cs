@@ -180,7 +180,6 @@ namespace ObleDex.CrystalReportsAsistant
                         CrystalDecisions.CrystalReports.Engine.ReportObject objetoReport = _Report.ReportDefinition.ReportObjects[uu];
 
                         CrystalDecisions.CrystalReports.Engine.TextObject objeView = objetoReport as CrystalDecisions.CrystalReports.Engine.TextObject;
-                        CrystalDecisions.CrystalReports.Engine.FieldObject objetoField = objetoReport as CrystalDecisions.CrystalReports.Engine.FieldObject;
 
                         if (objetoReport != null && objeView != null)
                         {

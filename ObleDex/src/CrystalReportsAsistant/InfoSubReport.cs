@@ -56,13 +56,13 @@ namespace ObleDex.CrystalReportsAsistant
         public static List<Dictionary<String, String>> GeneraListaCamposSubInformeImagenes()
         {
             List<Dictionary<String, String>> listaDatos = new List<Dictionary<String, String>>();
-            Dictionary<String, String> listaDatosPresupuestoPedido = new Dictionary<String, String>();
+            Dictionary<String, String> listaDatosImagenes = new Dictionary<String, String>();
 
-            listaDatosPresupuestoPedido.Add("Indice", "System.Int32");
-            listaDatosPresupuestoPedido.Add("Nombre", "System.String");
-            listaDatosPresupuestoPedido.Add("Imagen", "System.Byte[]");
-            listaDatosPresupuestoPedido.Add("Empresa", "System.String");
-            listaDatos.Add(listaDatosPresupuestoPedido);
+            listaDatosImagenes.Add("Indice", "System.Int32");
+            listaDatosImagenes.Add("Nombre", "System.String");
+            listaDatosImagenes.Add("Imagen", "System.Byte[]");
+            listaDatosImagenes.Add("Empresa", "System.String");
+            listaDatos.Add(listaDatosImagenes);
 
             return listaDatos;
         }

@@ -185,7 +185,7 @@ namespace AsistCeramica.Classes
         public Ceramica(ListaCeramica padre, int idPared, int id, int dimX, int dimY, int dimZ, string referencia, string nombre,
             double cantidad, int posX, int posY, int posZ, double mcuads, double oxy, int facturacion, Appli appli)
             : base(idPared, id, dimX, dimY, dimZ, referencia, nombre, cantidad, posX, posY, posZ, mcuads, oxy, facturacion,
-            24, appli.Scene)
+            TIPO_OBJETO_CERAMICA, appli.Scene)
         {
 			_Appli = appli;
 			string finish = "";
@@ -205,7 +205,7 @@ namespace AsistCeramica.Classes
 			famcode = Scene.ObjectGetInfo(id, SceneEnum.ObjectInfo.INFO_FAMILY_CODE);
 			descrip = Scene.ObjectGetInfo(id, SceneEnum.ObjectInfo.INFO_COMMENT);
 			string famname = Scene.ObjectGetInfo ( id, SceneEnum.ObjectInfo.INFO_FAMILY_NAME );
-			_IgnorarCeramica = _IgnorarCeramica == true ? true : Configuracion.AcabadosIgnorados.Contains ( finish );
+			_IgnorarCeramica = _IgnorarCeramica || Configuracion.AcabadosIgnorados.Contains ( finish );
 			_Script = Scene.ObjectGetScript ( id );
 			_FinishCode = finish;
 			_FamilyCode = famcode;
@@ -305,14 +305,14 @@ namespace AsistCeramica.Classes
                     double mcuads = !_IgnorarCeramica ? DimX * DimY : 0;
                     // Only wall pieces with billing type 38 go through the door, window, wall-edge
                     // and ceiling cuts, starting from the corrected dimensions.
-                    if ( !_ListaCeramica.ASuelo && mcuads > 0 && Facturacion == 38 )
+                    if ( !_ListaCeramica.ASuelo && mcuads > 0 && Facturacion == TIPO_FACTURACION_SUPERFICIE )
                     {
                         mcuads = DimX0 * DimY0;
                         foreach ( ObjetoPared obj in _ListaCeramica.Muro.ListaObjetoPared )
                         {
                             // For each door or window (types 1 and 2), only the first matching cut
                             // side is subtracted.
-                            if ( obj.TipoObjeto == 2 || obj.TipoObjeto == 1 )
+                            if ( obj.TipoObjeto == TIPO_OBJETO_VENTANA || obj.TipoObjeto == TIPO_OBJETO_PUERTA )
                             {
                                 if ( CeramicaRecortadaPorEncima ( obj ) )
                                     mcuads -= CalculaRecorteVentanasPuertas ( obj, PV_RECORTE_ALTO );
@@ -372,7 +372,7 @@ namespace AsistCeramica.Classes
                         
 					// aplicando cálculo de mcuad para las cerámicas especiales (refer + "_SD")
 					// las cuales no cobran por mcuad.
-					else if (Facturacion == 0 && CalculosCeramicaEspecial.RealizarCorrecciones )
+					else if (Facturacion == TIPO_FACTURACION_PORUNIDAD && CalculosCeramicaEspecial.RealizarCorrecciones )
 					{
 						if ( CalculosCeramicaEspecial.EsCeramicaACorregirRecortes ( Referencia ) )
 						{
@@ -399,11 +399,11 @@ namespace AsistCeramica.Classes
 						{
 							// At most one floor edge cut is subtracted, the far Y edge before the
 							// far X edge.
-							mcuads -= CalculaRecorteSuelo ( Suelo, PV_RECORTE_MEDIO_IZQDO );
+							mcuads -= CalculaRecorteSuelo ( Suelo, Suelo.TIPO_RECORTE_SUPERIOR );
 						}
 						else if ( CeramicaSueloRecortadaDerecha ( Suelo ) )
 						{
-							mcuads -= CalculaRecorteSuelo ( Suelo, PV_RECORTE_ALTO );
+							mcuads -= CalculaRecorteSuelo ( Suelo, Suelo.TIPO_RECORTE_DERECHA );
 						}
 					}
                     
@@ -657,12 +657,12 @@ namespace AsistCeramica.Classes
         {
             // Price type 0 is cost and 1 is sale price; both go through the supplier's catalogue
             // coefficients.
-            return CalcularPrecio ( iva, 0 );
+            return CalcularPrecio ( iva, Constantes.TIPO_PRECIO_COSTO );
         }
 
         public double CalcularPrecioPVP ( double iva )
         {
-            return CalcularPrecio ( iva, 1 );
+            return CalcularPrecio ( iva, Constantes.TIPO_PRECIO_PVP );
         }
 
         private double CalcularPrecio ( double iva, int tipoPrecio )
@@ -836,9 +836,9 @@ namespace AsistCeramica.Classes
             double recorte = 0;
             switch ( tipoRecorte )
             {
-                case PV_RECORTE_ALTO: recorte = ( PosX0 + -suelo.PrimerAzulejo.PosX0 + DimX - suelo.DimY ) * DimY;
+                case Suelo.TIPO_RECORTE_DERECHA: recorte = ( PosX0 + -suelo.PrimerAzulejo.PosX0 + DimX - suelo.DimY ) * DimY;
                     break;
-                case PV_RECORTE_MEDIO_IZQDO: recorte = ( PosY0 + -suelo.PrimerAzulejo.PosY0 + DimY - suelo.DimX ) * DimX;
+                case Suelo.TIPO_RECORTE_SUPERIOR: recorte = ( PosY0 + -suelo.PrimerAzulejo.PosY0 + DimY - suelo.DimX ) * DimX;
                     break;
             }
             return recorte;
@@ -852,8 +852,8 @@ namespace AsistCeramica.Classes
         /// <returns></returns>
         public bool CambiarJunta ( int valorJunta )
         {
-            bool cjunta = false;
-            string cortado = valorJunta.ToString ();
+            bool juntaCambiada = false;
+            string valorJuntaTexto = valorJunta.ToString ();
             if ( CalculosCeramicaEspecial.EsCeramicaEspecial ( Referencia ) )
             {
                 string script = Script;
@@ -861,15 +861,15 @@ namespace AsistCeramica.Classes
                 // the joint must be the first quoted assignment in the script.
                 int pI = script.IndexOf ( "\"=" );
                 int end = script.IndexOf ( ")", pI );
-                script = script.Remove ( pI + 2, end - ( pI + 2 ) ).Insert ( pI + 2, cortado );
-                cjunta = Scene.ObjectSetScript ( Id, script );
+                script = script.Remove ( pI + 2, end - ( pI + 2 ) ).Insert ( pI + 2, valorJuntaTexto );
+                juntaCambiada = Scene.ObjectSetScript ( Id, script );
                 // ValorJunta reads the cached script, so it takes the new one.
-                if ( cjunta )
+                if ( juntaCambiada )
                     _Script = script;
                 //guardamos la info para que se realize el cambio, sino se cambia.
                 Scene.ObjectSetInfo ( Id, Referencia, SceneEnum.ObjectInfo.INFO_SPCA_REF_DB_2D );
             }
-            return cjunta;
+            return juntaCambiada;
         }
 
         /// <summary>

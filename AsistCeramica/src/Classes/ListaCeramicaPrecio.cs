@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using KD.SDK;
+using AsistCeramica.Utils;
 
 namespace AsistCeramica.Classes
 {
@@ -69,11 +70,11 @@ namespace AsistCeramica.Classes
             {
                 // Reading this property switches the whole list to retail prices as a side effect.
                 // A later read of a Costo property switches it back.
-                TipoDocumento = 1;
+                TipoDocumento = Constantes.TIPO_PRECIO_PVP;
                 double paredes;
                 // TipoCeramica 0 marks wall tiles. The sum goes through ToString and TryParse, so
                 // it is 0 when there are no wall tiles.
-                double.TryParse(this.Where(x=>x.TipoCeramica==0).Sum(x=>x.Total).ToString(), out paredes);
+                double.TryParse(this.Where(x=>x.TipoCeramica==ListaCeramica.CERAMICA_PARED).Sum(x=>x.Total).ToString(), out paredes);
                 paredes = Math.Round(paredes, 2);
                 return paredes;
             }
@@ -83,11 +84,11 @@ namespace AsistCeramica.Classes
         {
             get
             {
-                TipoDocumento = 1;
+                TipoDocumento = Constantes.TIPO_PRECIO_PVP;
                 double suelo;
                 // TipoCeramica 10 marks floor tiles. Any other value is left out of both the wall
                 // and the floor totals.
-                double.TryParse(this.Where(x => x.TipoCeramica == 10).Sum(x => x.Total).ToString(), out suelo);
+                double.TryParse(this.Where(x => x.TipoCeramica == ListaCeramica.CERAMICA_SUELO).Sum(x => x.Total).ToString(), out suelo);
                 suelo = Math.Round(suelo, 2);
                 return suelo;
             }
@@ -116,9 +117,9 @@ namespace AsistCeramica.Classes
             {
                 // This switches the list to cost prices. Unlike the retail totals, the result is
                 // not rounded.
-                TipoDocumento = 0;
+                TipoDocumento = Constantes.TIPO_PRECIO_COSTO;
                 double paredes;
-                double.TryParse(this.Where(x => x.TipoCeramica == 0).Sum(x => x.Total).ToString(), out paredes);
+                double.TryParse(this.Where(x => x.TipoCeramica == ListaCeramica.CERAMICA_PARED).Sum(x => x.Total).ToString(), out paredes);
                 return paredes;
             }
         }
@@ -127,9 +128,9 @@ namespace AsistCeramica.Classes
         {
             get
             {
-                TipoDocumento = 0;
+                TipoDocumento = Constantes.TIPO_PRECIO_COSTO;
                 double suelo;
-                double.TryParse(this.Where(x => x.TipoCeramica == 10).Sum(x => x.Total).ToString(), out suelo);
+                double.TryParse(this.Where(x => x.TipoCeramica == ListaCeramica.CERAMICA_SUELO).Sum(x => x.Total).ToString(), out suelo);
                 return suelo;
             }
         }
@@ -167,12 +168,12 @@ namespace AsistCeramica.Classes
                 {
                     Referencia = ceramica.Referencia,
                     Descripcion = ceramica.ToString(),
-                    Unidad = ceramica.Facturacion == 38 ? "m2" : "Pieza",
+                    Unidad = ceramica.Facturacion == Objeto.TIPO_FACTURACION_SUPERFICIE ? "m2" : "Pieza",
                     Formato = string.Format("{0} x {1}", ceramica.CatalogoDimX, ceramica.CatalogoDimY),
-                    Cantidad = ceramica.Facturacion == 38 ? ceramica.McuadsGroup10Porc : ceramica.Cantidad,
+                    Cantidad = ceramica.Facturacion == Objeto.TIPO_FACTURACION_SUPERFICIE ? ceramica.McuadsGroup10Porc : ceramica.Cantidad,
                     TipoCeramica = ceramica.TipoCeramica,
-                    TipoCeramicaStr = ceramica.TipoCeramica == 0 ? "CERAMICA DE PARED" : "CERAMICA DE SUELO",
-                    Precio = _TipoDocumento == 1 ? ceramica.CalcularPrecioPVP(iva) : ceramica.CalcularPrecioCosto(iva)
+                    TipoCeramicaStr = ceramica.TipoCeramica == ListaCeramica.CERAMICA_PARED ? "CERAMICA DE PARED" : "CERAMICA DE SUELO",
+                    Precio = _TipoDocumento == Constantes.TIPO_PRECIO_PVP ? ceramica.CalcularPrecioPVP(iva) : ceramica.CalcularPrecioCosto(iva)
                 });
             }
         }

@@ -64,9 +64,9 @@ namespace AsistCeramica.Classes
             if ( this._Scene != null )
             {
                 int nObjetos = _Scene.SceneGetObjectsNb();
-                for ( int obj = 0; obj < nObjetos; obj++ )
+                for ( int i = 0; i < nObjetos; i++ )
                 {
-                    int objId = _Scene.SceneGetObjectId( obj );
+                    int objId = _Scene.SceneGetObjectId( i );
                     int tipo = -1;
                     int idMuro = -1;
                     // A type that fails to parse stays -1 and matches no case, so the object is
@@ -77,13 +77,13 @@ namespace AsistCeramica.Classes
                     idMuro = _Scene.ObjectGetWallId( objId, 10 );
                     switch ( tipo )
                     {
-                        case 7:
+                        case Objeto.TIPO_OBJETO_MURO:
                             Add( objId );
                             break;
-                        case 1:
-                        case 2:
-                        case 3:
-                        case 24:
+                        case Objeto.TIPO_OBJETO_PUERTA:
+                        case Objeto.TIPO_OBJETO_VENTANA:
+                        case Objeto.TIPO_OBJETO_NICHO:
+                        case Objeto.TIPO_OBJETO_CERAMICA:
                             // If the scene has duplicate wall ids, only the first matching wall
                             // receives the object.
                             Muro muro = this.Where( x => x.Id == idMuro ).FirstOrDefault();

@@ -309,14 +309,14 @@ namespace AsistCeramica.Classes
             // OYZ, OXZ, OZ, OX and OY are read but not passed to any of the Add methods.
             string oyz = CurrentScene.ObjectGetInfo( idObjeto, KD.SDK.SceneEnum.ObjectInfo.OI_OYZ );
             string oxz = CurrentScene.ObjectGetInfo( idObjeto, KD.SDK.SceneEnum.ObjectInfo.OI_OXZ );
-            string ozToObject = CurrentScene.ObjectGetInfo( idObjeto, KD.SDK.SceneEnum.ObjectInfo.OI_OZ );
-            int oxToObject;
-            int.TryParse( CurrentScene.ObjectGetInfo( idObjeto, KD.SDK.SceneEnum.ObjectInfo.OI_OX ), out oxToObject );
-            int oyToObject;
-            int.TryParse( CurrentScene.ObjectGetInfo( idObjeto, KD.SDK.SceneEnum.ObjectInfo.OI_OY ), out oyToObject );
+            string oz = CurrentScene.ObjectGetInfo( idObjeto, KD.SDK.SceneEnum.ObjectInfo.OI_OZ );
+            int ox;
+            int.TryParse( CurrentScene.ObjectGetInfo( idObjeto, KD.SDK.SceneEnum.ObjectInfo.OI_OX ), out ox );
+            int oy;
+            int.TryParse( CurrentScene.ObjectGetInfo( idObjeto, KD.SDK.SceneEnum.ObjectInfo.OI_OY ), out oy );
 
-            int typeFacturacion;
-            int.TryParse( CurrentScene.ObjectGetInfo( idObjeto, KD.SDK.SceneEnum.ObjectInfo.OI_MEASURETYPE ), out typeFacturacion );
+            int tipoFacturacion;
+            int.TryParse( CurrentScene.ObjectGetInfo( idObjeto, KD.SDK.SceneEnum.ObjectInfo.OI_MEASURETYPE ), out tipoFacturacion );
 
             double coefOxy;
             if ( !double.TryParse( oxy, NumberStyles.Float, CultureInfo.InvariantCulture, out coefOxy ) )
@@ -326,21 +326,20 @@ namespace AsistCeramica.Classes
             }
             #endregion;
 
-            // Unknown types are ignored. The type codes match the TIPO_OBJETO_* constants in
-            // Objeto.
+            // Unknown types are ignored.
             switch ( tipo )
             {
-                case 1:
+                case TIPO_OBJETO_PUERTA:
                     AddPuerta( idObjeto, DimX, DimY, DimZ, Referencia, Nombre, PosX, PosY, PosZ, coefOxy );
                     break;
-                case 2:
+                case TIPO_OBJETO_VENTANA:
                     AddVentana( idObjeto, DimX, DimY, DimZ, Referencia, Nombre, PosX, PosY, PosZ, coefOxy );
                     break;
-                case 3:
+                case TIPO_OBJETO_NICHO:
                     AddNicho( idObjeto, DimX, DimY, DimZ, Referencia, Nombre, PosX, PosY, PosZ, coefOxy );
                     break;
-                case 24:
-                    AddCeramica( idObjeto, DimX, DimY, DimZ, Referencia, Nombre, PosX, PosY, PosZ, coefOxy, typeFacturacion, Descripcion );
+                case TIPO_OBJETO_CERAMICA:
+                    AddCeramica( idObjeto, DimX, DimY, DimZ, Referencia, Nombre, PosX, PosY, PosZ, coefOxy, tipoFacturacion, Descripcion );
                     break;
             }
 
@@ -356,9 +355,7 @@ namespace AsistCeramica.Classes
                               int posZ,
                               double oxy )
         {
-            // The trailing 1, 2 or 3 marks the opening kind for ListaObjetoPared, in the same way
-            // as the object-type codes.
-            this._ListaObjetoPared.Add( base.Id, id, dimX, dimY, dimZ, referencia, nombre, 0, posX, posY, posZ, 0, oxy, 1, this.CurrentScene );
+            this._ListaObjetoPared.Add( base.Id, id, dimX, dimY, dimZ, referencia, nombre, 0, posX, posY, posZ, 0, oxy, TIPO_OBJETO_PUERTA, this.CurrentScene );
         }
         public void AddNicho( int id, int dimX,
                               int dimY,
@@ -370,7 +367,7 @@ namespace AsistCeramica.Classes
                               int posZ,
                               double oxy )
         {
-            this._ListaObjetoPared.Add( base.Id, id, dimX, dimY, dimZ, referencia, nombre, 0, posX, posY, posZ, 0, oxy, 3, this.CurrentScene );
+            this._ListaObjetoPared.Add( base.Id, id, dimX, dimY, dimZ, referencia, nombre, 0, posX, posY, posZ, 0, oxy, TIPO_OBJETO_NICHO, this.CurrentScene );
         }
 
         public void AddVentana( int id, int dimX,
@@ -383,7 +380,7 @@ namespace AsistCeramica.Classes
                                int posZ,
                                double oxy )
         {
-            this._ListaObjetoPared.Add( base.Id, id, dimX, dimY, dimZ, referencia, nombre, 0, posX, posY, posZ, 0, oxy, 2, this.CurrentScene );
+            this._ListaObjetoPared.Add( base.Id, id, dimX, dimY, dimZ, referencia, nombre, 0, posX, posY, posZ, 0, oxy, TIPO_OBJETO_VENTANA, this.CurrentScene );
         }
 
         public void AddCeramica( int id, int dimX,
@@ -427,13 +424,9 @@ namespace AsistCeramica.Classes
         {
             return (int) ( Math.Round( ( cX - ax ) * Math.Cos( oxy * Math.PI / 180 ) - ( ( cY - by ) * Math.Sin( oxy * Math.PI / 180 ) ) ) ) + ax;
         }
-        /// <summary>
-        /// The parameter bx is the centre's Y coordinate, the same value as by in
-        /// GiroCoordXConCentroAB.
-        /// </summary>
-        public static int GiroCoordYConCentroAB( int cX, int cY, int ax, int bx, double oxy )
+        public static int GiroCoordYConCentroAB( int cX, int cY, int ax, int by, double oxy )
         {
-            return (int) ( Math.Round( ( cX - ax ) * Math.Sin( oxy * Math.PI / 180 ) + ( ( cY - bx ) * Math.Cos( oxy * Math.PI / 180 ) ) ) ) + bx;
+            return (int) ( Math.Round( ( cX - ax ) * Math.Sin( oxy * Math.PI / 180 ) + ( ( cY - by ) * Math.Cos( oxy * Math.PI / 180 ) ) ) ) + by;
         }
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using KD.SDK;
 using AppliEnum = KD.SDK.AppliEnum;
+using AsistCeramica.Utils;
 
 namespace AsistCeramica.Classes
 {
@@ -156,29 +157,29 @@ namespace AsistCeramica.Classes
             bool encontrado = false;
             int nroProveedores = _Appli.GetSuppliersNb();
             int retValue = -1;
-            for (int proveedores = 0; proveedores < nroProveedores; proveedores++)
+            for (int rankProveedor = 0; rankProveedor < nroProveedores; rankProveedor++)
             {
-                string nombreProveedor = _Appli.SupplierGetInfo(proveedores,AppliEnum.SupplierInfo.SI_SupplierName);
-                int nroCatalogos = _Appli.GetSupplierCatalogsNb(proveedores);
-                for (int catalogos = 0; catalogos < nroCatalogos; catalogos++)
+                string nombreProveedor = _Appli.SupplierGetInfo(rankProveedor,AppliEnum.SupplierInfo.SI_SupplierName);
+                int nroCatalogos = _Appli.GetSupplierCatalogsNb(rankProveedor);
+                for (int rankCatalogo = 0; rankCatalogo < nroCatalogos; rankCatalogo++)
                 {
-                    string nombreCatalogo = _Appli.GetSupplierCatalogFileNameFromRank(proveedores, catalogos);
+                    string nombreCatalogo = _Appli.GetSupplierCatalogFileNameFromRank(rankProveedor, rankCatalogo);
                     // This is a substring match, so a short catalogue file name can match a longer
                     // name.
                     if (catalogo.Nombre.Contains(nombreCatalogo))
                     {
                         _Nombre = nombreProveedor;
-                        _Rank = proveedores;
-                        catalogo.Rank = catalogos;
+                        _Rank = rankProveedor;
+                        catalogo.Rank = rankCatalogo;
                         int ivaIncluidoExcluido = -1;
                         // If the flag cannot be parsed, IvaIncluidoExcluido stays at -1, and
                         // prices are then treated as excluding VAT.
-                        if (int.TryParse(_Appli.SupplierCatalogGetInfo(proveedores,catalogos,AppliEnum.SupplierCatalogInfo.SCI_IsPriceWithTVA),out ivaIncluidoExcluido))
+                        if (int.TryParse(_Appli.SupplierCatalogGetInfo(rankProveedor,rankCatalogo,AppliEnum.SupplierCatalogInfo.SCI_IsPriceWithTVA),out ivaIncluidoExcluido))
                         {
                             catalogo.IvaIncluidoExcluido = ivaIncluidoExcluido;
                         }
                         encontrado = true;
-                        retValue = proveedores;
+                        retValue = rankProveedor;
                         // The catalogue's coefficient lines are loaded only once the supplier rank
                         // is known, because the lookups need it.
                         catalogo.RecuperaInfoCatalogo();
@@ -221,26 +222,26 @@ namespace AsistCeramica.Classes
         /// VAT removed, and the sell coefficient is applied when tipoDePrecio is 1. Example: 50 × 2
         /// = 100, with 21 percent VAT 100 × 100 / 121 ≈ 82.64, then × 1.5 ≈ 123.97.
         /// </summary>
-        public double PrecioSegunCatalogo(double precioOrig, double iva, string catalogo, string familia, int tipoDePrecio = 1)
+        public double PrecioSegunCatalogo(double precioOrig, double iva, string catalogo, string familia, int tipoDePrecio = Constantes.TIPO_PRECIO_PVP)
         {
             double precio = 0.0d;
             double ivaNumerico = 100 + iva;
-            ProveedorCatalogoCoefInfo ProveedorInfo = null;
-            ProveedorCatalogo ProveedorActual = Catalogos.Where(x => x.Nombre.Contains(catalogo)).FirstOrDefault();
-            if (ProveedorActual != null)
+            ProveedorCatalogoCoefInfo coefInfo = null;
+            ProveedorCatalogo catalogoActual = Catalogos.Where(x => x.Nombre.Contains(catalogo)).FirstOrDefault();
+            if (catalogoActual != null)
             {
                 // Only coefficient lines of table type 1 are looked up here.
-                ProveedorInfo = ProveedorActual.InfoCoefCatalogo.RecuperaCoefPorCodigoTipo(familia, 1);
-                if (ProveedorInfo != null)
+                coefInfo = catalogoActual.InfoCoefCatalogo.RecuperaCoefPorCodigoTipo(familia, 1);
+                if (coefInfo != null)
                 {
-                    precio = precioOrig * ProveedorInfo.ValorPunto;
-                    if (ProveedorActual.IvaIncluidoExcluido == PRECIOS_IVA_INCLUIDO)
+                    precio = precioOrig * coefInfo.ValorPunto;
+                    if (catalogoActual.IvaIncluidoExcluido == PRECIOS_IVA_INCLUIDO)
                     {
                         precio = (100 * precio) / ivaNumerico;
                     }
-                    if(tipoDePrecio == 1)
+                    if(tipoDePrecio == Constantes.TIPO_PRECIO_PVP)
                     {
-                        precio = precio * ProveedorInfo.CoefVenta; 
+                        precio = precio * coefInfo.CoefVenta; 
                     }
                 }
             }
@@ -265,10 +266,10 @@ namespace AsistCeramica.Classes
         public ProveedorCatalogoCoefInfo InfoPrecio(string catalogo, string codigo, int tipo)
         {
             ProveedorCatalogoCoefInfo catalogoCoef = null;
-            ProveedorCatalogo ProveedorActual = Catalogos.Where(x => x.Nombre.Contains(catalogo)).FirstOrDefault();
-            if (ProveedorActual != null)
+            ProveedorCatalogo catalogoActual = Catalogos.Where(x => x.Nombre.Contains(catalogo)).FirstOrDefault();
+            if (catalogoActual != null)
             {
-                catalogoCoef = ProveedorActual.InfoCoefCatalogo.RecuperaCoefPorCodigoTipo(codigo, tipo);
+                catalogoCoef = catalogoActual.InfoCoefCatalogo.RecuperaCoefPorCodigoTipo(codigo, tipo);
             }
             return catalogoCoef;
         }

@@ -82,7 +82,7 @@ namespace AsistCeramica.Classes
         {
             get
             {
-                List<Ceramica> listaCeramicaPorRefNombre = _ListaCeramica
+                return _ListaCeramica
                                                             .Where(x => x.Mcuads > 0)
                                                             .GroupBy(x => new { x.Referencia, x.FamilyName, x.Nombre })
                                                             .OrderBy(x => x.ToList().Min(y => y.PosZ))
@@ -104,8 +104,6 @@ namespace AsistCeramica.Classes
                                                                 Catalogo = y.ToList().First().Catalogo,
                                                                 Prov = y.ToList().First().Prov
                                                             }).ToList();
-
-                return listaCeramicaPorRefNombre;
             }
         }
 
@@ -140,22 +138,22 @@ namespace AsistCeramica.Classes
             this.Scene = scene;
             int numObjetos = this.Scene.SceneGetObjectsNb();
             int id = 0;
-            int facturacion = 0;
+            int tipoObjeto = 0;
 
             //Encontrar dimensiones del suelo
             for (int i = 0; i < numObjetos; i++)
             {
                 id = Scene.SceneGetObjectId(i);
-                if (int.TryParse(Scene.ObjectGetInfo(id, ObjectInfo.SURFACE_COMPLEMENT), out facturacion))
+                if (int.TryParse(Scene.ObjectGetInfo(id, ObjectInfo.SURFACE_COMPLEMENT), out tipoObjeto))
                 {
-                    if (facturacion == 4)
+                    if (tipoObjeto == TIPO_OBJETO_SUELO)
                     {
                         break; // No seguir, hemos encontrado el suelo
                     }
                 }
             }
             // Sin suelo en la escena no se toman los datos del último objeto recorrido
-            if (facturacion != 4)
+            if (tipoObjeto != TIPO_OBJETO_SUELO)
                 id = 0;
 
             string referencia = Scene.ObjectGetInfo(id, ObjectInfo.REFERENCE);
@@ -212,15 +210,15 @@ namespace AsistCeramica.Classes
                 for (int i = 0; i < numObjetos; i++)
                 {
                     int id = Scene.SceneGetObjectId(i);
-                    int facturacion = 0;
-                    int.TryParse(Scene.ObjectGetInfo(id, ObjectInfo.SURFACE_COMPLEMENT), out facturacion);
+                    int tipoObjeto = 0;
+                    int.TryParse(Scene.ObjectGetInfo(id, ObjectInfo.SURFACE_COMPLEMENT), out tipoObjeto);
                     // Only objects not attached to a wall (wall id below zero) and marked 24 are
                     // treated as floor pieces.
-                    if (Scene.ObjectGetWallId(id, 10) < 0 && facturacion == 24)
+                    if (Scene.ObjectGetWallId(id, 10) < 0 && tipoObjeto == TIPO_OBJETO_CERAMICA)
                     {
                         // AddObjeto reads BILLING_TYPE for the piece, whereas the test here used
                         // SURFACE_COMPLEMENT.
-                        this.AddObjeto(24, id);
+                        this.AddObjeto(TIPO_OBJETO_CERAMICA, id);
                     }
                 }
             }
@@ -230,7 +228,7 @@ namespace AsistCeramica.Classes
         {
             string referencia = Scene.ObjectGetInfo(idObjeto, ObjectInfo.REFERENCE);
             string nombre = Scene.ObjectGetInfo(idObjeto, ObjectInfo.NAME);
-            string nombrefamilia = Scene.ObjectGetInfo(idObjeto, ObjectInfo.COMMENT);
+            string descripcion = Scene.ObjectGetInfo(idObjeto, ObjectInfo.COMMENT);
 
             int posX; int.TryParse(Scene.ObjectGetInfo(idObjeto, ObjectInfo.POSITION_X), out posX);
             int posY; int.TryParse(Scene.ObjectGetInfo(idObjeto, ObjectInfo.POSITION_Y), out posY);
@@ -252,9 +250,9 @@ namespace AsistCeramica.Classes
             }
                 
             // Every other type is read and then discarded.
-            if (tipo == 24)
+            if (tipo == TIPO_OBJETO_CERAMICA)
             {
-                this.AddCeramicaSuelo(idObjeto, dimX, dimY, dimZ, referencia, nombre, posX, posY, posZ, oxy,facturacion,nombrefamilia);
+                this.AddCeramicaSuelo(idObjeto, dimX, dimY, dimZ, referencia, nombre, posX, posY, posZ, oxy,facturacion,descripcion);
             }
         }
 

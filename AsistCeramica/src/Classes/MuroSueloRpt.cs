@@ -9,14 +9,14 @@ namespace AsistCeramica.Classes
     {
         private string _ImagenPath;
         private byte[] _Imagen;
-        private ListaMuroSueloRpt _ListaMuroParedRpt;
+        private ListaMuroSueloRpt _ListaMuroSueloRpt;
 
         /// <summary>
         /// Back reference to the owning list. Entries are only created through this constructor.
         /// </summary>
         public MuroSueloRpt(ListaMuroSueloRpt padre)
         {
-            _ListaMuroParedRpt = padre;
+            _ListaMuroSueloRpt = padre;
         }
 
         public string Nombre
@@ -46,11 +46,8 @@ namespace AsistCeramica.Classes
                     using (FileStream fileStream = new FileStream(pathImagen, FileMode.Open, FileAccess.Read))
                     using (BinaryReader binaryReader = new BinaryReader(fileStream))
                     {
-                        byte[] imagenbytes = new byte[fileStream.Length + 1];
-                        // The buffer allocated on the line above is replaced by the result of
-                        // ReadBytes. Convert.ToInt32 throws for files over 2 GB.
-                        imagenbytes = binaryReader.ReadBytes(Convert.ToInt32(fileStream.Length));
-                        _Imagen = imagenbytes;
+                        // Convert.ToInt32 throws for files over 2 GB.
+                        _Imagen = binaryReader.ReadBytes(Convert.ToInt32(fileStream.Length));
                     }
                 }
             }

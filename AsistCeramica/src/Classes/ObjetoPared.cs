@@ -130,14 +130,12 @@ namespace AsistCeramica.Classes
         /// </summary>
         public bool ElementoInteriorAObjeto(Ceramica ceramica)
         {
-            bool resultado = false;
-
-            resultado = ceramica.PosX0 >= this.PosX0;
-            if (resultado == true)
+            bool resultado = ceramica.PosX0 >= this.PosX0;
+            if (resultado)
                 resultado = ceramica.PosX0 + ceramica.DimX0 < this.PosX0 + this.DimX;
-            if (resultado == true)
+            if (resultado)
                 resultado = ceramica.PosZ0 >= this.PosZ;
-            if (resultado == true)
+            if (resultado)
                 resultado = ceramica.PosZ0 + ceramica.DimY0 < this.PosZ + this.DimZ;
 
             return resultado;

@@ -56,12 +56,12 @@ namespace AsistCeramica.Classes.RandomCeramics
             List<Azulejo> preElegidos = this.GroupBy(test => test.WallId)
                .Select(grp => grp.First())
                .ToList();
-            List<int> resultatListIds = new List<int>();
+            List<int> listaIds = new List<int>();
             foreach (var item in preElegidos)
             {
-                resultatListIds.Add(item.WallId);
+                listaIds.Add(item.WallId);
             }
-            return resultatListIds;
+            return listaIds;
         }
 
         /// <summary>
@@ -76,8 +76,6 @@ namespace AsistCeramica.Classes.RandomCeramics
             .Select(grp => grp.Where(x => x.WallId.Equals(muroId))).ToList();
             if (cuantosvalores.Count == 1)
             {
-                var md = this.GroupBy(test => test.PosY)
-                     .Select(grp => grp.First()).Where(idwall => idwall.Id == muroId).ToList();
                 eje = "y";
             }
 

@@ -110,21 +110,21 @@ namespace AsistCeramica.Classes.RandomCeramics
         /// <returns></returns>
         public bool MainProcess2(int iCallParamsBlock, int sueloParedesTodo = ALEATORIO_TODO)
         {
-            frmWait MyFW = null;
+            frmWait ventanaEspera = null;
             bool result = false;
 
             try
             {
-                int codigoPeticion = 0;
+                int idObjeto = 0;
                 //Obtenemos el número de objetos en escena.
                 long iObjectsNb = CurrentAppli.Scene.SceneGetObjectsNb();
                 //Ajustamos el proceso según las variables.
                 int diferencia = 11;
 
                 //Creamos una ventanita de espera.
-                MyFW = new frmWait();
+                ventanaEspera = new frmWait();
                 // DoEvents lets the window paint before the long scan blocks the UI thread.
-                MyFW.Show();
+                ventanaEspera.Show();
                 Application.DoEvents();
 
                 //Comenzamos el proceso.
@@ -137,43 +137,43 @@ namespace AsistCeramica.Classes.RandomCeramics
                     for (int i = 0; i < iObjectsNb; i++)
                     {
                         //Obtenemos la referencia del objeto de escena.
-                        codigoPeticion = CurrentAppli.Scene.SceneGetObjectId(i);
+                        idObjeto = CurrentAppli.Scene.SceneGetObjectId(i);
 
                         //Obtenemos su referencia
-                        string sObjKeyref = CurrentAppli.Scene.ObjectGetInfo(codigoPeticion, ObjectInfo.OBJECT_KEYREF);
+                        string sObjKeyref = CurrentAppli.Scene.ObjectGetInfo(idObjeto, ObjectInfo.OBJECT_KEYREF);
                         //Obtenemos nombre
-                        CurrentAppli.Scene.ObjectGetInfo(codigoPeticion, ObjectInfo.OBJECT_NAME);
+                        CurrentAppli.Scene.ObjectGetInfo(idObjeto, ObjectInfo.OBJECT_NAME);
                         //Obtenemos el tipo de objeto.
-                        long iType = Convert.ToInt32(CurrentAppli.Scene.ObjectGetInfo(codigoPeticion, ObjectInfo.OBJECT_TYPE));
+                        long iType = Convert.ToInt32(CurrentAppli.Scene.ObjectGetInfo(idObjeto, ObjectInfo.OBJECT_TYPE));
                         // Splitting the key reference on '_' must yield at least three parts,
                         // because part [2] is read below as the number of variants in the series;
                         // a shorter key throws an index exception that escapes the whole run.
-                        var treeReferencia = sObjKeyref.Split(OBJECT_KEYREF_SEPARATOR);
+                        var partesReferencia = sObjKeyref.Split(OBJECT_KEYREF_SEPARATOR);
 
                         if (iType.Equals(OBJTYPE_TILE))
                         {
-                            int WallId = CurrentAppli.Scene.ObjectGetWallId(codigoPeticion, 0);
+                            int idMuro = CurrentAppli.Scene.ObjectGetWallId(idObjeto, 0);
 
                             // Tiles are filtered by the wall they sit on.
-                            // ProcesarSegunTipoDeAleatorio decides by the sign of WallId whether
+                            // ProcesarSegunTipoDeAleatorio decides by the sign of idMuro whether
                             // this tile belongs to the chosen mode.
-                            var todoAleatorio = ProcesarSegunTipoDeAleatorio(sueloParedesTodo, WallId);
+                            var procesar = ProcesarSegunTipoDeAleatorio(sueloParedesTodo, idMuro);
 
-                            if (todoAleatorio)
+                            if (procesar)
                             {
-                                double dimXAzulejo = Convert.ToDouble(CurrentAppli.Scene.ObjectGetInfo(codigoPeticion, ObjectInfo.OBJECT_DIMX));
-                                double dimYAzulejo = Convert.ToDouble(CurrentAppli.Scene.ObjectGetInfo(codigoPeticion, ObjectInfo.OBJECT_DIMY));
-                                double dimZAzulejo = Convert.ToDouble(CurrentAppli.Scene.ObjectGetInfo(codigoPeticion, ObjectInfo.OBJECT_DIMZ));
-                                double posXAzulejo = Convert.ToDouble(CurrentAppli.Scene.ObjectGetInfo(codigoPeticion, ObjectInfo.OBJECT_POSX));
-                                double posYAzulejo = Convert.ToDouble(CurrentAppli.Scene.ObjectGetInfo(codigoPeticion, ObjectInfo.OBJECT_POSY));
-                                double posZAzulejo = Convert.ToDouble(CurrentAppli.Scene.ObjectGetInfo(codigoPeticion, ObjectInfo.OBJECT_POSZ));
+                                double dimXAzulejo = Convert.ToDouble(CurrentAppli.Scene.ObjectGetInfo(idObjeto, ObjectInfo.OBJECT_DIMX));
+                                double dimYAzulejo = Convert.ToDouble(CurrentAppli.Scene.ObjectGetInfo(idObjeto, ObjectInfo.OBJECT_DIMY));
+                                double dimZAzulejo = Convert.ToDouble(CurrentAppli.Scene.ObjectGetInfo(idObjeto, ObjectInfo.OBJECT_DIMZ));
+                                double posXAzulejo = Convert.ToDouble(CurrentAppli.Scene.ObjectGetInfo(idObjeto, ObjectInfo.OBJECT_POSX));
+                                double posYAzulejo = Convert.ToDouble(CurrentAppli.Scene.ObjectGetInfo(idObjeto, ObjectInfo.OBJECT_POSY));
+                                double posZAzulejo = Convert.ToDouble(CurrentAppli.Scene.ObjectGetInfo(idObjeto, ObjectInfo.OBJECT_POSZ));
                                 // The angle is read with a dot as decimal separator in any culture, a comma being
                                 // changed to a dot, as for the walls and the floor.
-                                double angulozxyAzulejo = Convert.ToDouble(CurrentAppli.Scene.ObjectGetInfo(codigoPeticion, ObjectInfo.OBJECT_ANGLE_XY).Replace(",", "."), CultureInfo.InvariantCulture);
+                                double anguloXYAzulejo = Convert.ToDouble(CurrentAppli.Scene.ObjectGetInfo(idObjeto, ObjectInfo.OBJECT_ANGLE_XY).Replace(",", "."), CultureInfo.InvariantCulture);
 
                                 var azulejo = new Azulejo();
 
-                                azulejo.Id = codigoPeticion;
+                                azulejo.Id = idObjeto;
                                 azulejo.Referencia = sObjKeyref;
                                 azulejo.DimX = dimXAzulejo;
                                 azulejo.DimY = dimYAzulejo;
@@ -181,26 +181,26 @@ namespace AsistCeramica.Classes.RandomCeramics
                                 azulejo.PosX = posXAzulejo;
                                 azulejo.PosY = posYAzulejo;
                                 azulejo.PosZ = posZAzulejo;
-                                azulejo.AngleXY = angulozxyAzulejo;
-                                azulejo.WallId = WallId;
+                                azulejo.AngleXY = anguloXYAzulejo;
+                                azulejo.WallId = idMuro;
 
                                 var isHalfCeramic = false;
                                 // The finishes config is split on ";;", dropping empty entries. A
                                 // tile with no finishes gives an empty array and is left out of
                                 // the list entirely.
-                                var values = CurrentAppli.Scene.ObjectGetFinishesConfig(codigoPeticion).Split(new string[] { ";;" }, StringSplitOptions.RemoveEmptyEntries);
+                                var values = CurrentAppli.Scene.ObjectGetFinishesConfig(idObjeto).Split(new string[] { ";;" }, StringSplitOptions.RemoveEmptyEntries);
 
                                 if (values.Count() > 0)
                                 {
-                                    CurrentAppli.Scene.ObjectGetFinishCodeAndName(codigoPeticion, Convert.ToInt32(values[0]), 0).Split(new string[] { ";;" }, StringSplitOptions.RemoveEmptyEntries)[0].Split(OBJECT_KEYREF_SEPARATOR);
+                                    CurrentAppli.Scene.ObjectGetFinishCodeAndName(idObjeto, Convert.ToInt32(values[0]), 0).Split(new string[] { ";;" }, StringSplitOptions.RemoveEmptyEntries)[0].Split(OBJECT_KEYREF_SEPARATOR);
 
-                                    var tamañoDelArray = treeReferencia.Count();
+                                    var tamañoDelArray = partesReferencia.Count();
                                     //Si tenemos solo las 5 posiciones
 
                                     if (tamañoDelArray.Equals(5))
                                     {
                                         //Seleccionamos el tercer data en el array que corresponde al total de la referencia
-                                        objectTotalCeramics = Convert.ToInt64(treeReferencia[2]);
+                                        objectTotalCeramics = Convert.ToInt64(partesReferencia[2]);
 
                                         //Asignamos e valor correspondiente a la familia del azulejo
                                         azulejo.Familia = values[0];
@@ -215,7 +215,7 @@ namespace AsistCeramica.Classes.RandomCeramics
                                         else
                                         {
                                             //Generamos nuevo numero aleatorio
-                                            randomNum = rnd.Next(0, (int)Convert.ToInt16(objectTotalCeramics));
+                                            randomNum = rnd.Next(0, Convert.ToInt16(objectTotalCeramics));
 
                                             //Preguntamos unicamente para cuando tengamos mas de 1 ceramica en serie
                                             if (objectTotalCeramics > 1)
@@ -224,7 +224,7 @@ namespace AsistCeramica.Classes.RandomCeramics
                                                 while (lastRandom.Equals(randomNum))
                                                 {
                                                     //Si es igual genero uno nuevo
-                                                    randomNum = rnd.Next(0, (int)Convert.ToInt16(objectTotalCeramics));
+                                                    randomNum = rnd.Next(0, Convert.ToInt16(objectTotalCeramics));
                                                 }
                                             }
 
@@ -234,7 +234,7 @@ namespace AsistCeramica.Classes.RandomCeramics
                                             lastRandom = randomNum; //Asigno ultimo random
 
                                             //Modifico el objeto de escena
-                                            sOk = CurrentAppli.Scene.ObjectModifyFinishesConfig(codigoPeticion, 0, Convert.ToInt16(lastRandom), true);
+                                            sOk = CurrentAppli.Scene.ObjectModifyFinishesConfig(idObjeto, 0, Convert.ToInt16(lastRandom), true);
 
                                             azulejo.Randomizado = true;
                                         }
@@ -242,13 +242,13 @@ namespace AsistCeramica.Classes.RandomCeramics
                                     else //Tenemos otro numero de posiciones
                                     {
                                         //Seleccionamos el tercer data en el array que corresponde al total de la referencia
-                                        objectTotalCeramics = Convert.ToInt64(treeReferencia[2]);
+                                        objectTotalCeramics = Convert.ToInt64(partesReferencia[2]);
 
                                         //Asignamos e valor correspondiente a la familia del azulejo
                                         azulejo.Familia = values[0];
 
                                         //Generamos nuevo numero aleatorio
-                                        randomNum = rnd.Next(0, (int)Convert.ToInt16(objectTotalCeramics));
+                                        randomNum = rnd.Next(0, Convert.ToInt16(objectTotalCeramics));
 
                                         //Preguntamos unicamente para cuando tengamos mas de 1 ceramica en serie
                                         if (objectTotalCeramics > 1)
@@ -257,14 +257,14 @@ namespace AsistCeramica.Classes.RandomCeramics
                                             while (lastRandom.Equals(randomNum))
                                             {
                                                 //Si es igual genero uno nuevo
-                                                randomNum = rnd.Next(0, (int)Convert.ToInt16(objectTotalCeramics));
+                                                randomNum = rnd.Next(0, Convert.ToInt16(objectTotalCeramics));
                                             }
                                         }
 
                                         lastRandom = randomNum; //Asigno ultimo random
 
                                         //Modifico el objeto de escena
-                                        sOk = CurrentAppli.Scene.ObjectModifyFinishesConfig(codigoPeticion, 0, Convert.ToInt16(lastRandom), true);
+                                        sOk = CurrentAppli.Scene.ObjectModifyFinishesConfig(idObjeto, 0, Convert.ToInt16(lastRandom), true);
 
                                         azulejo.Randomizado = true;
                                     }
@@ -281,7 +281,7 @@ namespace AsistCeramica.Classes.RandomCeramics
 
                                     // Series size is stored per tile from the same part [2] that
                                     // was used for the draw above.
-                                    azulejo.TotalCeramicaSerie = Convert.ToInt32(treeReferencia[2]);
+                                    azulejo.TotalCeramicaSerie = Convert.ToInt32(partesReferencia[2]);
 
                                     listaAzulejos.Add(azulejo);
                                 }
@@ -303,54 +303,54 @@ namespace AsistCeramica.Classes.RandomCeramics
                     double posWallY = posInicialY;
 
                     //Comenzaremos con el recorrido para centrar la ceramica de los bordes de cada muro.
-                    for (int elmuro = 0; elmuro < listaIDsMuros.Count(); elmuro++)
+                    for (int indiceMuro = 0; indiceMuro < listaIDsMuros.Count(); indiceMuro++)
                     {
 
-                        var todoAleatorio = ProcesarSegunTipoDeAleatorio(sueloParedesTodo, listaIDsMuros[elmuro]);
+                        var procesar = ProcesarSegunTipoDeAleatorio(sueloParedesTodo, listaIDsMuros[indiceMuro]);
 
 
-                        if (todoAleatorio)
+                        if (procesar)
                         {
                             double dimXWall = 0;
                             double dimZWall = 0;
 
                             // The wall dimensions drive how far the half-tile passes run. When the
                             // height does not parse, the wall is skipped completely.
-                            var sdim = double.TryParse(CurrentAppli.Scene.ObjectGetInfo(listaIDsMuros[elmuro], ObjectInfo.OBJECT_DIMZ), out dimZWall);
+                            var dimZLeida = double.TryParse(CurrentAppli.Scene.ObjectGetInfo(listaIDsMuros[indiceMuro], ObjectInfo.OBJECT_DIMZ), out dimZWall);
 
-                            if (sdim)
+                            if (dimZLeida)
                             {
-                                double.TryParse(CurrentAppli.Scene.ObjectGetInfo(listaIDsMuros[elmuro], ObjectInfo.OBJECT_DIMX), out dimXWall);
+                                double.TryParse(CurrentAppli.Scene.ObjectGetInfo(listaIDsMuros[indiceMuro], ObjectInfo.OBJECT_DIMX), out dimXWall);
                             }
 
 
-                            if (sdim)
+                            if (dimZLeida)
                             {
                                 // The offset type and the 90-degree flag are taken from the first
                                 // tile found on this wall, so every tile on the wall is treated as
                                 // sharing that layout.
-                                posInicialY = listaAzulejos.First(x => x.WallId == listaIDsMuros[elmuro]).PosZ;
-                                posWallX = listaAzulejos.First(x => x.WallId == listaIDsMuros[elmuro]).PosX;
-                                int TipoDeDesplazamiento = listaAzulejos.First(x => x.WallId == listaIDsMuros[elmuro]).TipoDesplazamiento;
+                                posInicialY = listaAzulejos.First(x => x.WallId == listaIDsMuros[indiceMuro]).PosZ;
+                                posWallX = listaAzulejos.First(x => x.WallId == listaIDsMuros[indiceMuro]).PosX;
+                                int tipoDeDesplazamiento = listaAzulejos.First(x => x.WallId == listaIDsMuros[indiceMuro]).TipoDesplazamiento;
                                 posWallY = 0;
                                 // Offset type 0 means no half tiles need matching on this wall.
                                 // Types 1 and 2 pick one direction, any other value the other, and
                                 // a 90-degree tile swaps the two.
-                                if (TipoDeDesplazamiento != 0)
+                                if (tipoDeDesplazamiento != (int)MovimientosPossibles.Suelo)
                                 {
-                                    if (listaAzulejos.First(x => x.WallId == listaIDsMuros[elmuro]).EsCeramica90Grados == true)
+                                    if (listaAzulejos.First(x => x.WallId == listaIDsMuros[indiceMuro]).EsCeramica90Grados == true)
                                     {
-                                        if (TipoDeDesplazamiento == 1 || TipoDeDesplazamiento == 2)
-                                            this.TratarDesplazamientoVertical(elmuro, posWallY, dimXWall, objectTotalCeramics, true);
+                                        if (tipoDeDesplazamiento == (int)MovimientosPossibles.Media_Horizontal || tipoDeDesplazamiento == (int)MovimientosPossibles.Tercio_Horizontal)
+                                            this.TratarDesplazamientoVertical(indiceMuro, posWallY, dimXWall, objectTotalCeramics, true);
                                         else
-                                            this.TratarDesplazamientoHorizontal(elmuro, posInicialY, sizeAzulejoY, dimZWall, objectTotalCeramics, true);
+                                            this.TratarDesplazamientoHorizontal(indiceMuro, posInicialY, sizeAzulejoY, dimZWall, objectTotalCeramics, true);
                                     }
                                     else
                                     {
-                                        if (TipoDeDesplazamiento == 1 || TipoDeDesplazamiento == 2)
-                                            this.TratarDesplazamientoHorizontal(elmuro, posInicialY, sizeAzulejoY, dimZWall, objectTotalCeramics, false);
+                                        if (tipoDeDesplazamiento == (int)MovimientosPossibles.Media_Horizontal || tipoDeDesplazamiento == (int)MovimientosPossibles.Tercio_Horizontal)
+                                            this.TratarDesplazamientoHorizontal(indiceMuro, posInicialY, sizeAzulejoY, dimZWall, objectTotalCeramics, false);
                                         else
-                                            this.TratarDesplazamientoVertical(elmuro, posWallY, dimXWall, objectTotalCeramics, false);
+                                            this.TratarDesplazamientoVertical(indiceMuro, posWallY, dimXWall, objectTotalCeramics, false);
                                     }
                                 }
                             }
@@ -369,29 +369,25 @@ namespace AsistCeramica.Classes.RandomCeramics
                 }
                 result = true;
             }
-            catch
-            {
-                throw;
-            }
             finally
             {
                 // Closing the wait window in finally keeps it from staying on screen when the scan
                 // throws; it is null if the exception came before it was created.
-                if (MyFW != null)
-                    MyFW.Close();
+                if (ventanaEspera != null)
+                    ventanaEspera.Close();
             }
             return result;
         }
 
 
-        public void TratarDesplazamientoHorizontal(int elmuro, double alturaZ, double alturaAzulejo, double dimWallZ, long objectTotalCeramics, bool invertida)
+        public void TratarDesplazamientoHorizontal(int indiceMuro, double alturaZ, double alturaAzulejo, double dimWallZ, long objectTotalCeramics, bool invertida)
         {
 
             //Mientras exista al menos 1 azulejo que coincida en esta altura y en este muro y que sea media ceramica:
             do
             {
                 //Por cada ciclo almacenaremos los azulejos que coincidan en la posicion de altura vertical siento media ceramica.
-                MediosAzulejosEnMuroMismaZ = listaAzulejos.Where(x => x.WallId == listaIDsMuros[elmuro] && x.PosZ == alturaZ && x.EsMediaCeramica == true).ToList();
+                MediosAzulejosEnMuroMismaZ = listaAzulejos.Where(x => x.WallId == listaIDsMuros[indiceMuro] && x.PosZ == alturaZ && x.EsMediaCeramica == true).ToList();
 
                 // Resetting lastRandom to 0 per row means the first tile of each row cannot draw
                 // variant 0 whenever the series is larger than one.
@@ -413,11 +409,11 @@ namespace AsistCeramica.Classes.RandomCeramics
                 }
 
                 //Procesaremos primero los azulejos de la mita izquierda.
-                foreach (var azul in MediosAzulejosPos4)
+                foreach (var azulejo4 in MediosAzulejosPos4)
                 {
 
                     //Generamos nuevo numero aleatorio
-                    randomNum = rnd.Next(0, (int)Convert.ToInt16(objectTotalCeramics));
+                    randomNum = rnd.Next(0, Convert.ToInt16(objectTotalCeramics));
 
                     //Preguntamos unicamente para cuando tengamos mas de 1 ceramica en serie
                     if (objectTotalCeramics > 1)
@@ -426,18 +422,18 @@ namespace AsistCeramica.Classes.RandomCeramics
                         while (lastRandom.Equals(randomNum))
                         {
                             //Si es igual genero uno nuevo
-                            randomNum = rnd.Next(0, (int)Convert.ToInt16(objectTotalCeramics));
+                            randomNum = rnd.Next(0, Convert.ToInt16(objectTotalCeramics));
                         }
                     }
 
                     lastRandom = randomNum; //Asigno ultimo random
 
                     //Modifico el objeto de escena
-                    sOk = CurrentAppli.Scene.ObjectModifyFinishesConfig(azul.Id, 0, Convert.ToInt16(lastRandom), true);
+                    sOk = CurrentAppli.Scene.ObjectModifyFinishesConfig(azulejo4.Id, 0, Convert.ToInt16(lastRandom), true);
 
-                    azul.Randomizado = true;
+                    azulejo4.Randomizado = true;
 
-                    foreach (var azul5 in MediosAzulejosPos5)
+                    foreach (var azulejo5 in MediosAzulejosPos5)
                     {
                         if (invertida)
                         {
@@ -445,24 +441,24 @@ namespace AsistCeramica.Classes.RandomCeramics
                             // is within 1 unit of the left tile's size, for example DimY 20
                             // accepts 19 to 21. The paired half then receives the same variant.
                             // Which dimension is used depends on whether the layout is rotated.
-                            if (listaAzulejos.DistanceBetweenTwoPoint(azul, azul5) <= (azul.DimY + 1) && //Verificamos que la ceramica Derecha > Ceramica izquierda
-                                listaAzulejos.DistanceBetweenTwoPoint(azul, azul5) >= (azul.DimY - 1)) //Verificamos que la ceramica Izquierda < Ceramica Derecha
+                            if (listaAzulejos.DistanceBetweenTwoPoint(azulejo4, azulejo5) <= (azulejo4.DimY + 1) && //Verificamos que la ceramica Derecha > Ceramica izquierda
+                                listaAzulejos.DistanceBetweenTwoPoint(azulejo4, azulejo5) >= (azulejo4.DimY - 1)) //Verificamos que la ceramica Izquierda < Ceramica Derecha
                             {
                                 //Modifico el objeto de escena
-                                sOk = CurrentAppli.Scene.ObjectModifyFinishesConfig(azul5.Id, 0, Convert.ToInt16(lastRandom), true);
+                                sOk = CurrentAppli.Scene.ObjectModifyFinishesConfig(azulejo5.Id, 0, Convert.ToInt16(lastRandom), true);
 
-                                azul5.Randomizado = true;
+                                azulejo5.Randomizado = true;
                             }
                         }
                         else
                         {
-                            if (listaAzulejos.DistanceBetweenTwoPoint(azul, azul5) <= (azul.DimX + 1) && //Verificamos que la ceramica Derecha > Ceramica izquierda
-                                listaAzulejos.DistanceBetweenTwoPoint(azul, azul5) >= (azul.DimX - 1)) //Verificamos que la ceramica Izquierda < Ceramica Derecha
+                            if (listaAzulejos.DistanceBetweenTwoPoint(azulejo4, azulejo5) <= (azulejo4.DimX + 1) && //Verificamos que la ceramica Derecha > Ceramica izquierda
+                                listaAzulejos.DistanceBetweenTwoPoint(azulejo4, azulejo5) >= (azulejo4.DimX - 1)) //Verificamos que la ceramica Izquierda < Ceramica Derecha
                             {
                                 //Modifico el objeto de escena
-                                sOk = CurrentAppli.Scene.ObjectModifyFinishesConfig(azul5.Id, 0, Convert.ToInt16(lastRandom), true);
+                                sOk = CurrentAppli.Scene.ObjectModifyFinishesConfig(azulejo5.Id, 0, Convert.ToInt16(lastRandom), true);
 
-                                azul5.Randomizado = true;
+                                azulejo5.Randomizado = true;
                             }
                         }
                     }
@@ -474,21 +470,21 @@ namespace AsistCeramica.Classes.RandomCeramics
             } while (alturaZ <= dimWallZ);
         }
 
-        public void TratarDesplazamientoVertical(int elmuro, double posicionEnXoY, double dimWallX, long objectTotalCeramics, bool invertida)
+        public void TratarDesplazamientoVertical(int indiceMuro, double posicionEnXoY, double dimWallX, long objectTotalCeramics, bool invertida)
         {
             //Obtenemos el eje en el cual tenemos que analizar los azulejos (x o y), igualamos posicion en X o en Y y capturamos los medios que comparten esa posicion.
-            string ejeAPosicionarMedianos = listaAzulejos.EjeATratar(listaIDsMuros[elmuro]);
+            string ejeAPosicionarMedianos = listaAzulejos.EjeATratar(listaIDsMuros[indiceMuro]);
             if (ejeAPosicionarMedianos.Equals("x"))
             {
                 // First() throws when the wall has no half tiles, which can happen when the offset
                 // type is non-zero but no tile was flagged Tipo4 or Tipo5.
-                posicionEnXoY = listaAzulejos.Where(x => x.WallId == listaIDsMuros[elmuro] && x.EsMediaCeramica == true).First().PosX;
-                MediosAzulejosEnMuroMismaXoY = listaAzulejos.Where(x => x.WallId == listaIDsMuros[elmuro] && x.PosX == posicionEnXoY && x.EsMediaCeramica == true).ToList();
+                posicionEnXoY = listaAzulejos.Where(x => x.WallId == listaIDsMuros[indiceMuro] && x.EsMediaCeramica == true).First().PosX;
+                MediosAzulejosEnMuroMismaXoY = listaAzulejos.Where(x => x.WallId == listaIDsMuros[indiceMuro] && x.PosX == posicionEnXoY && x.EsMediaCeramica == true).ToList();
             }
             else
             {
-                posicionEnXoY = listaAzulejos.Where(x => x.WallId == listaIDsMuros[elmuro] && x.EsMediaCeramica == true).First().PosY;
-                MediosAzulejosEnMuroMismaXoY = listaAzulejos.Where(x => x.WallId == listaIDsMuros[elmuro] && x.PosY == posicionEnXoY && x.EsMediaCeramica == true).ToList();
+                posicionEnXoY = listaAzulejos.Where(x => x.WallId == listaIDsMuros[indiceMuro] && x.EsMediaCeramica == true).First().PosY;
+                MediosAzulejosEnMuroMismaXoY = listaAzulejos.Where(x => x.WallId == listaIDsMuros[indiceMuro] && x.PosY == posicionEnXoY && x.EsMediaCeramica == true).ToList();
             }
 
             //Guardaremos la cantidad de ciclos que debemos hacer siguiendo una progresión aritmética basandonos en las dimensiones de la ceramica y de la pared.
@@ -516,11 +512,11 @@ namespace AsistCeramica.Classes.RandomCeramics
                 }
 
                 //Procesaremos primero los azulejos de la mita izquierda.
-                foreach (var azul in MediosAzulejosPos4)
+                foreach (var azulejo4 in MediosAzulejosPos4)
                 {
 
                     //Generamos nuevo numero aleatorio
-                    randomNum = rnd.Next(0, (int)Convert.ToInt16(objectTotalCeramics));
+                    randomNum = rnd.Next(0, Convert.ToInt16(objectTotalCeramics));
 
 
                     //Preguntamos unicamente para cuando tengamos mas de 1 ceramica en serie
@@ -530,43 +526,43 @@ namespace AsistCeramica.Classes.RandomCeramics
                         while (lastRandom.Equals(randomNum))
                         {
                             //Si es igual genero uno nuevo
-                            randomNum = rnd.Next(0, (int)Convert.ToInt16(objectTotalCeramics));
+                            randomNum = rnd.Next(0, Convert.ToInt16(objectTotalCeramics));
                         }
                     }
 
                     lastRandom = randomNum; //Asigno ultimo random
 
                     //Modifico el objeto de escena
-                    sOk = CurrentAppli.Scene.ObjectModifyFinishesConfig(azul.Id, 0, Convert.ToInt16(lastRandom), true);
+                    sOk = CurrentAppli.Scene.ObjectModifyFinishesConfig(azulejo4.Id, 0, Convert.ToInt16(lastRandom), true);
 
-                    azul.Randomizado = true;
+                    azulejo4.Randomizado = true;
 
-                    foreach (var azu in MediosAzulejosPos5)
+                    foreach (var azulejo5 in MediosAzulejosPos5)
                     {
                         if (invertida == false)
                         {
                             // The distance checks here are swapped compared with the horizontal
                             // pass: the non-inverted case uses DimY and the inverted case uses
                             // DimX.
-                            if (listaAzulejos.DistanceBetweenTwoPoint(azul, azu) <= (azul.DimY + 1) && //Verificamos que la ceramica Derecha > Ceramica izquierda
-                                listaAzulejos.DistanceBetweenTwoPoint(azul, azu) >= (azul.DimY - 1)) //Verificamos que la ceramica Izquierda < Ceramica Derecha
+                            if (listaAzulejos.DistanceBetweenTwoPoint(azulejo4, azulejo5) <= (azulejo4.DimY + 1) && //Verificamos que la ceramica Derecha > Ceramica izquierda
+                                listaAzulejos.DistanceBetweenTwoPoint(azulejo4, azulejo5) >= (azulejo4.DimY - 1)) //Verificamos que la ceramica Izquierda < Ceramica Derecha
                             {
                                 //Modifico el objeto de escena
-                                sOk = CurrentAppli.Scene.ObjectModifyFinishesConfig(azu.Id, 0, Convert.ToInt16(lastRandom), true);
+                                sOk = CurrentAppli.Scene.ObjectModifyFinishesConfig(azulejo5.Id, 0, Convert.ToInt16(lastRandom), true);
 
-                                azu.Randomizado = true;
+                                azulejo5.Randomizado = true;
                             }
                         }
                         else
                         {
 
-                            if (listaAzulejos.DistanceBetweenTwoPoint(azul, azu) <= (azul.DimX + 1) && //Verificamos que la ceramica Derecha > Ceramica izquierda
-                                listaAzulejos.DistanceBetweenTwoPoint(azul, azu) >= (azul.DimX - 1)) //Verificamos que la ceramica Izquierda < Ceramica Derecha
+                            if (listaAzulejos.DistanceBetweenTwoPoint(azulejo4, azulejo5) <= (azulejo4.DimX + 1) && //Verificamos que la ceramica Derecha > Ceramica izquierda
+                                listaAzulejos.DistanceBetweenTwoPoint(azulejo4, azulejo5) >= (azulejo4.DimX - 1)) //Verificamos que la ceramica Izquierda < Ceramica Derecha
                             {
                                 //Modifico el objeto de escena
-                                sOk = CurrentAppli.Scene.ObjectModifyFinishesConfig(azu.Id, 0, Convert.ToInt16(lastRandom), true);
+                                sOk = CurrentAppli.Scene.ObjectModifyFinishesConfig(azulejo5.Id, 0, Convert.ToInt16(lastRandom), true);
 
-                                azu.Randomizado = true;
+                                azulejo5.Randomizado = true;
                             }
                         }
                     }
@@ -575,24 +571,24 @@ namespace AsistCeramica.Classes.RandomCeramics
 
                 //Comenzamos a refrescar nuestra lista de altura de medios azules, debido a que hay posibles cambios a analizar tras nuestro procesamiento en la funcion
                 //Atendemos a los de alturas distintas a la variable posicionEnXoY y que no hayan sido modificados aun. Si no hay mas, hemos terminado el proceso.
-                var MediosAzulejos = listaAzulejos.Where(x => x.WallId == listaIDsMuros[elmuro] && (ejeAPosicionarMedianos.Equals("x") ? x.PosX : x.PosY) != posicionEnXoY && x.Randomizado == false).ToList();
+                var mediosAzulejosPendientes = listaAzulejos.Where(x => x.WallId == listaIDsMuros[indiceMuro] && (ejeAPosicionarMedianos.Equals("x") ? x.PosX : x.PosY) != posicionEnXoY && x.Randomizado == false).ToList();
 
                 if (ejeAPosicionarMedianos.Equals("x"))
                 {
-                    if (MediosAzulejos.Count() > 0)
+                    if (mediosAzulejosPendientes.Count() > 0)
                     {
-                        posicionEnXoY = MediosAzulejos.First().PosX;
+                        posicionEnXoY = mediosAzulejosPendientes.First().PosX;
                         // The next cycle takes the unrandomised tiles of the wall at the new
                         // position.
-                        MediosAzulejosEnMuroMismaXoY = listaAzulejos.Where(x => x.WallId == listaIDsMuros[elmuro] && x.PosX == posicionEnXoY && x.Randomizado == false).ToList();
+                        MediosAzulejosEnMuroMismaXoY = listaAzulejos.Where(x => x.WallId == listaIDsMuros[indiceMuro] && x.PosX == posicionEnXoY && x.Randomizado == false).ToList();
                     }
                 }
                 else
                 {
-                    if (MediosAzulejos.Count() > 0)
+                    if (mediosAzulejosPendientes.Count() > 0)
                     {
-                        posicionEnXoY = MediosAzulejos.First().PosY;
-                        MediosAzulejosEnMuroMismaXoY = listaAzulejos.Where(x => x.WallId == listaIDsMuros[elmuro] && x.PosY == posicionEnXoY && x.Randomizado == false).ToList();
+                        posicionEnXoY = mediosAzulejosPendientes.First().PosY;
+                        MediosAzulejosEnMuroMismaXoY = listaAzulejos.Where(x => x.WallId == listaIDsMuros[indiceMuro] && x.PosY == posicionEnXoY && x.Randomizado == false).ToList();
                     }
                 }
 

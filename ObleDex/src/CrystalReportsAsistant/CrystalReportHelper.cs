@@ -172,21 +172,21 @@ namespace ObleDex.CrystalReportsAsistant
 
                 // Runs after parameters are set so the page count below is computed over the
                 // filled report.
-                for (int uu = 0; uu < _Report.ReportDefinition.ReportObjects.Count; uu++)
+                for (int i = 0; i < _Report.ReportDefinition.ReportObjects.Count; i++)
                 {
                     // Any failure on one object is swallowed so the rest are still translated.
                     try
                     {
-                        CrystalDecisions.CrystalReports.Engine.ReportObject objetoReport = _Report.ReportDefinition.ReportObjects[uu];
+                        CrystalDecisions.CrystalReports.Engine.ReportObject objetoReport = _Report.ReportDefinition.ReportObjects[i];
 
-                        CrystalDecisions.CrystalReports.Engine.TextObject objeView = objetoReport as CrystalDecisions.CrystalReports.Engine.TextObject;
+                        CrystalDecisions.CrystalReports.Engine.TextObject objetoTexto = objetoReport as CrystalDecisions.CrystalReports.Engine.TextObject;
 
-                        if (objetoReport != null && objeView != null)
+                        if (objetoReport != null && objetoTexto != null)
                         {
                             //Aqui cambiara las palabras del paginador  de la pagina q se esta visualizando actualmente 
                             //EJJEEMPLO.
                             //Página 1 de 5 -->>> Traducido--> Page 1 of 5 
-                            if (objeView.Name == "MiPaginador")
+                            if (objetoTexto.Name == "MiPaginador")
                             {
                                 // Only the first occurrence matters semantically, but Replace
                                 // swaps every "de" in the text, including inside other words.
@@ -196,10 +196,10 @@ namespace ObleDex.CrystalReportsAsistant
                                 int lastpage = _Report.FormatEngine.GetLastPageNumber(new CrystalDecisions.Shared.ReportPageRequestContext());
                                 // For example "Página 1 de TotalPageCount" with 5 pages and
                                 // English becomes "Page 1 of 5".
-                                objeView.Text = objeView.Text.Replace("Página", pagina).Replace("de", de).Replace("TotalPageCount", lastpage.ToString());
+                                objetoTexto.Text = objetoTexto.Text.Replace("Página", pagina).Replace("de", de).Replace("TotalPageCount", lastpage.ToString());
                             }
-                            else if (!objeView.Text.Contains("{") && !objeView.Text.Contains("}"))
-                                objeView.Text = Plugin.Traduce.TraduceText(objeView.Text);
+                            else if (!objetoTexto.Text.Contains("{") && !objetoTexto.Text.Contains("}"))
+                                objetoTexto.Text = Plugin.Traduce.TraduceText(objetoTexto.Text);
                         }
                     }
                     catch (Exception) { }

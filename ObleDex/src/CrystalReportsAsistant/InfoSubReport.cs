@@ -100,21 +100,21 @@ namespace ObleDex.CrystalReportsAsistant
                     }
                 }
                 // Traduciones de los campos que me interesan traducir
-                for (int uu = 0; uu < ReportSub.ReportDefinition.ReportObjects.Count; uu++)
+                for (int i = 0; i < ReportSub.ReportDefinition.ReportObjects.Count; i++)
                 {
                     // A failure on one object is ignored so the others are still translated.
                     try
                     {
-                        CrystalDecisions.CrystalReports.Engine.ReportObject objetoReport = ReportSub.ReportDefinition.ReportObjects[uu];
+                        CrystalDecisions.CrystalReports.Engine.ReportObject objetoReport = ReportSub.ReportDefinition.ReportObjects[i];
 
-                        CrystalDecisions.CrystalReports.Engine.TextObject objeView = objetoReport as CrystalDecisions.CrystalReports.Engine.TextObject;
+                        CrystalDecisions.CrystalReports.Engine.TextObject objetoTexto = objetoReport as CrystalDecisions.CrystalReports.Engine.TextObject;
 
-                        if (objetoReport != null && objeView != null)
+                        if (objetoReport != null && objetoTexto != null)
                         {
                             // Text with parameter, running-total or formula markers is left as is;
                             // plain braces still get translated here.
-                            if (!objeView.Text.Contains("{?") && !objeView.Text.Contains("{#") && !objeView.Text.Contains("{@"))
-                                objeView.Text = Plugin.Traduce.TraduceText(objeView.Text);
+                            if (!objetoTexto.Text.Contains("{?") && !objetoTexto.Text.Contains("{#") && !objetoTexto.Text.Contains("{@"))
+                                objetoTexto.Text = Plugin.Traduce.TraduceText(objetoTexto.Text);
                         }
                     }
                     catch (Exception) { }
